@@ -1,0 +1,54 @@
+using System;
+using System.Threading.Tasks;
+using VALBEZA.ERP.SmsSender;
+using VALBEZA.ERP.SmsSender.Base;
+using VALBEZA.ERP.SmsSender.WSRazSms;
+
+namespace VALBEZA.ERP.SmsSender
+{
+    public class FarazSMS : IAccount
+    {
+        Send client;
+        public string Username { get; set; }
+        public string Password { get; set; }
+        public string Url { get; set; }
+        public string SenderNumber { get; set; }
+        public FarazSMS(string username, string password, string senderNumber = "", string url = "http://ippanel.com/services.jspd")
+        {
+            ((IAccount)this).Username = username;
+            ((IAccount)this).Password = password;
+            ((IAccount)this).SenderNumber = senderNumber;
+            ((IAccount)this).Url = url;
+
+        }
+        Task<GetCreditResult> IAccount.GetCredit()
+        {
+            throw new NotSupportedException();
+        }
+
+        Task<SendMessageResult> IAccount.SendMessage(string toNumber, string messageText, int PanelTemplateID, string VarJson)
+        {
+            throw new NotSupportedException();
+        }
+
+        Task<SendMessageResult[]> IAccount.SendMessages(string[] toNumber, string messageText)
+        {
+            throw new NotSupportedException();
+        }
+
+        Task<SmsMessage[]> IAccount.GetInbox(string FromNumber, bool? IsRead, DateTime? FromDate, DateTime? ToDate)
+        {
+            throw new NotSupportedException();
+        }
+
+        Task<MessageStatus> IAccount.GetMessageStatus(long messageID)
+        {
+            throw new NotSupportedException();
+        }
+
+        Task<MessageStatus[]> IAccount.GetMessagesStatus(long[] messageIDs)
+        {
+            throw new NotSupportedException();
+        }
+    }
+}
