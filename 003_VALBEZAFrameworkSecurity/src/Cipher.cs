@@ -244,7 +244,7 @@ namespace VALBEZA.Framework.Security
         /// <returns>برای استفاده مدلهای دیتابیس Υ عکانکشن استرینگ و وConnectionName رشته کامل کانکشن</returns>
         public static string GetConnectionEFByConnectionString(string entityframeworkModel, string connstr)
         {
-            System.Data.EntityClient.EntityConnectionStringBuilder entityBuilder = new System.Data.EntityClient.EntityConnectionStringBuilder();
+            System.Data.Entity.Core.EntityClient.EntityConnectionStringBuilder entityBuilder = new System.Data.Entity.Core.EntityClient.EntityConnectionStringBuilder();
             entityBuilder.Provider = "System.Data.SqlClient";
             entityBuilder.ProviderConnectionString = connstr + ";MultipleActiveResultSets=True";
 
@@ -260,7 +260,7 @@ namespace VALBEZA.Framework.Security
         {
             var decryptConnStr = DecryptBase64ConnectionString(connstr, password);
                 
-            System.Data.EntityClient.EntityConnectionStringBuilder entityBuilder = new System.Data.EntityClient.EntityConnectionStringBuilder();
+            System.Data.Entity.Core.EntityClient.EntityConnectionStringBuilder entityBuilder = new System.Data.Entity.Core.EntityClient.EntityConnectionStringBuilder();
             entityBuilder.Provider = "System.Data.SqlClient";
             entityBuilder.ProviderConnectionString = decryptConnStr + ";MultipleActiveResultSets=True";
 

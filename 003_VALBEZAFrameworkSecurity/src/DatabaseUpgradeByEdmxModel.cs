@@ -4,8 +4,8 @@ using System.Collections;
 using System.Linq;
 using System.Data.SqlClient;
 using VALBEZA.Framework;
-using System.Data.Objects;
-using System.Data.Metadata.Edm;
+using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Core.Metadata.Edm;
 using System.Windows.Forms;
 using System.Data;
 using System.Reflection;
@@ -165,7 +165,7 @@ namespace VALBEZA.Framework.Security
 
             string script = obj.CreateDatabaseScript();
             EntityContainer c = obj.MetadataWorkspace.GetEntityContainer(obj.DefaultContainerName,
-                                                    System.Data.Metadata.Edm.DataSpace.CSpace);
+                                                    System.Data.Entity.Core.Metadata.Edm.DataSpace.CSpace);
             IEnumerable<EntitySetBase> retVal = c.BaseEntitySets.Where(r => r.BuiltInTypeKind == BuiltInTypeKind.EntitySet);
             foreach (EntitySetBase item in retVal)
             {
@@ -442,7 +442,7 @@ select 0
         }
         public static string GetConnectionString()
         {
-            string strConnectionString = ConnectionManager.GetConnectionByName("VALBEZAAdmin", VALBEZASecurityKeys.Password);
+            string strConnectionString = ConnectionManager.GetConnectionByName("VALBEZAAdmin", ConnectionManager._MagicKeyPass);
 
             return strConnectionString;
         }

@@ -1,0 +1,8 @@
+namespace VALBEZA.Framework.Tools.Transform
+{
+    public enum WorksheetDirection
+    {
+        RightToLeft,
+        LeftToRight
+    }
+}
