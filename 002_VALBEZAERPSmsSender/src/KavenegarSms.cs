@@ -33,7 +33,7 @@ namespace VALBEZA.ERP.SmsSender
             SendMessageResult result = new SendMessageResult();
             try
             {
-                string url = "https://api.kavenegar.com/v1/" + Uri.EscapeDataString(((IAccount)this).Password ?? "") + "/sms/send.json?receptor=" + Uri.EscapeDataString(toNumber ?? "") + "&sender=" + Uri.EscapeDataString(((IAccount)this).SenderNumber ?? "") + "&message=" + Uri.EscapeDataString(messageText ?? "");
+                string url = ((IAccount)this).Url.Replace("APIKEY", Uri.EscapeDataString(((IAccount)this).Password ?? "")).Replace("RECIEVER_NUMBER", Uri.EscapeDataString(toNumber ?? "")).Replace("SENDER_NUMBER", Uri.EscapeDataString(((IAccount)this).SenderNumber ?? "")).Replace("TEXT", Uri.EscapeDataString(messageText ?? ""));
                 RestClient client = new RestClient(url);
                 RestRequest request = new RestRequest(Method.POST);
                 request.AddHeader("content-type", "application/x-www-form-urlencoded");

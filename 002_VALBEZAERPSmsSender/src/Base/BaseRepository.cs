@@ -46,7 +46,7 @@ namespace VALBEZA.ERP.SmsSender.Base
             // any instance exists see null connection strings.
             if (SmsModelBase == null)
             {
-                CurrentConnection = ConnectionManager.GetDefaultConnection("<connection-key>");
+                CurrentConnection = ConnectionManager.GetDefaultConnection("<security-password>");
                 // Appending "Connection Timeout = 0" makes the connect attempt wait indefinitely.
                 // Any timeout already present in the stored string appears earlier, and
                 // SqlConnection uses the last value given for a repeated keyword, so this one
@@ -63,7 +63,7 @@ namespace VALBEZA.ERP.SmsSender.Base
                 CurrentConnectionAttachment = CurrentConnection.Replace(stt, stt + "_Attachments");
                 // The EF model gets its own connection string through the same key, so it does not
                 // get the zero connect timeout added above.
-                SmsModelBase = new SmsModel(ConnectionManager.GetDefaultConnection("<connection-key>", "Model.SmsSenderModel"));
+                SmsModelBase = new SmsModel(ConnectionManager.GetDefaultConnection("<security-password>", "Model.SmsSenderModel"));
                 SmsModelBase.CommandTimeout = SqlCommandTimeout;
             }
         }

@@ -1,0 +1,50 @@
+using System;
+using System.Threading.Tasks;
+using VALBEZA.ERP.SmsSender.Base;
+
+namespace VALBEZA.ERP.SmsSender
+{
+    /// <summary>
+    /// Credit lookup and single sends go through the adapter's client; every other IAccount member
+    /// throws, as MeliSMS's do.
+    /// </summary>
+    public partial class RazSms
+    {
+        Task<GetCreditResult> IAccount.GetCredit()
+        {
+            return Task.FromResult(GatewayResults.PanelCredit(client.GetCredit(Username, Password)));
+        }
+
+        Task<SendMessageResult> IAccount.SendMessage(string toNumber, string messageText, int PanelTemplateID, string VarJson)
+        {
+            try
+            {
+                return Task.FromResult(GatewayResults.PanelSend(client.SendSimpleSMS2(Username, Password, toNumber, SenderNumber, messageText, false)));
+            }
+            catch (Exception ex)
+            {
+                return Task.FromResult(GatewayResults.Failure(ex));
+            }
+        }
+
+        Task<SendMessageResult[]> IAccount.SendMessages(string[] toNumber, string messageText)
+        {
+            throw new Exception("error");
+        }
+
+        Task<SmsMessage[]> IAccount.GetInbox(string FromNumber = "", bool? IsRead = null, DateTime? FromDate = null, DateTime? ToDate = null)
+        {
+            throw new Exception("error");
+        }
+
+        Task<MessageStatus> IAccount.GetMessageStatus(long messageID)
+        {
+            throw new Exception("error");
+        }
+
+        Task<MessageStatus[]> IAccount.GetMessagesStatus(long[] messageIDs)
+        {
+            throw new Exception("error");
+        }
+    }
+}

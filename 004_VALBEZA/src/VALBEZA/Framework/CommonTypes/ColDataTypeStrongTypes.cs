@@ -1,0 +1,18 @@
+namespace VALBEZA.Framework.CommonTypes
+{
+    public enum ColDataTypeStrongTypes
+    {
+        String,
+        Number,
+        Money,
+        Bool,
+        Date,
+        DateTime,
+        Time,
+        TimeSpan,
+        PersianDate,
+        GuidType,
+        Xml,
+        FileBinary
+    }
+}

@@ -1,0 +1,8 @@
+namespace VALBEZA.Framework.CommonTypes
+{
+    public class DownLoadType
+    {
+        public int TypeID { get; set; }
+        public string DownloadTypeTitle { get; set; }
+    }
+}

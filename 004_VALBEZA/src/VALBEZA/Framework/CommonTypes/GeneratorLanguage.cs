@@ -1,0 +1,8 @@
+namespace VALBEZA.Framework.CommonTypes
+{
+    public class GeneratorLanguage
+    {
+        public int LangID { get; set; }
+        public string LangTitle { get; set; }
+    }
+}

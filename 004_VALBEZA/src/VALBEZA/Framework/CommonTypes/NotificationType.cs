@@ -1,0 +1,8 @@
+namespace VALBEZA.Framework.CommonTypes
+{
+    public class NotificationType
+    {
+        public int NotifyTypeID { get; set; }
+        public string TypeTitle { get; set; }
+    }
+}

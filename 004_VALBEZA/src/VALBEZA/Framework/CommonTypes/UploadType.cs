@@ -1,0 +1,8 @@
+namespace VALBEZA.Framework.CommonTypes
+{
+    public class UploadType
+    {
+        public int TypeID { get; set; }
+        public string UploadTypeTitle { get; set; }
+    }
+}
