@@ -29,6 +29,7 @@ namespace VALBEZA.Framework.Tools.WebServices
                 var stream = webClient.OpenRead(url + "?wsdl");
                 
                 var description = ServiceDescription.Read(stream);
+                stream.Close();
 
                 var importer = new ServiceDescriptionImporter();
                 importer.ProtocolName = "Soap12";
