@@ -16,11 +16,11 @@ static class Program
         bool fresh = !File.Exists(database);
         if (fresh)
         {
-            var session = new Session(database);
-            for (int i = 2; i < args.Length; i++)
-                foreach (string batch in Lexer.SplitBatches(File.ReadAllText(args[i])))
-                    if (batch.Trim().Length > 0)
-                        session.ExecuteBatch(batch, new Dictionary<string, TypedValue>(), new List<Outcome>());
+            using (var session = new Session(database))
+                for (int i = 2; i < args.Length; i++)
+                    foreach (string batch in Lexer.SplitBatches(File.ReadAllText(args[i])))
+                        if (batch.Trim().Length > 0)
+                            session.ExecuteBatch(batch, new Dictionary<string, TypedValue>(), new List<Outcome>());
         }
         var listener = new TcpListener(IPAddress.Loopback, int.Parse(args[0]));
         listener.Start();
@@ -32,7 +32,9 @@ static class Program
             {
                 try
                 {
-                    using (client) new TdsConnection(client.GetStream(), new Session(database)).Run();
+                    using (client)
+                    using (var session = new Session(database))
+                        new TdsConnection(client.GetStream(), session).Run();
                 }
                 catch (Exception ex)
                 {

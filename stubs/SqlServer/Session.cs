@@ -17,7 +17,7 @@ class Variable
     public object Value;
 }
 
-class Session
+class Session : IDisposable
 {
     static int nextSpid = 51;
     readonly SqliteConnection db;
@@ -40,6 +40,15 @@ class Session
         Run("PRAGMA busy_timeout = 30000");
         RegisterFunctions();
         Catalog.Ensure(this);
+    }
+
+    /// <summary>
+    /// The session ends with its connection: an open transaction is rolled back.
+    /// </summary>
+    public void Dispose()
+    {
+        transaction?.Rollback();
+        db.Dispose();
     }
 
     // ---- SQLite helpers ----------------------------------------------------------------------

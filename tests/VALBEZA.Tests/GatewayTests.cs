@@ -14,6 +14,10 @@ namespace VALBEZA.Tests
 
         public GatewayFixture()
         {
+            // The web-service clients make Mono's System.Web take over the configuration, which in the
+            // test host no longer finds the test's config: ConnectionManager reads and keeps it first.
+            Framework.Security.ConnectionManager.GetDefaultConnection("<security-password>");
+            Assert.NotNull(Framework.Security.ConnectionManager.HashedSecurityPassword);
             Gateway = new StandIn("SmsGateway", g =>
             {
                 File.WriteAllLines(Path.Combine(g.Folder, "accounts.txt"), new[]

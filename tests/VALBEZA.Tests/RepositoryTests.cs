@@ -27,12 +27,22 @@ namespace VALBEZA.Tests
         {
             string schema = Path.Combine(StandIn.Root, "002_VALBEZAERPSmsSender", "src", "Model", "SmsSenderSchema.sql");
             Server = new StandIn("SqlServer", s => s.Port + " \"" + Path.Combine(s.Folder, "sms.db") + "\" \"" + schema + "\"");
+            PointConnectionsAt("127.0.0.1,14330", "127.0.0.1," + Server.Port);
+            ConnectionString = ConnectionManager.GetDefaultConnection("<security-password>");
+        }
+
+        /// <summary>
+        /// Changes the server of the connection strings ConnectionManager has read from the config,
+        /// and makes the next repository read them again.
+        /// </summary>
+        static void PointConnectionsAt(string from, string to)
+        {
             ConnectionManager.GetDefaultConnection("<security-password>");
             var cache = (Dictionary<string, string>)typeof(ConnectionManager).GetField("_connectionStrings", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
             foreach (string name in cache.Keys.ToList())
-                cache[name] = cache[name].Replace("127.0.0.1,14330", "127.0.0.1," + Server.Port);
+                cache[name] = cache[name].Replace(from, to);
             BaseRepository.SmsModelBase = null;
-            ConnectionString = ConnectionManager.GetDefaultConnection("<security-password>");
+            SqlConnection.ClearAllPools();
         }
 
         public object Sql(string sql)
@@ -46,7 +56,11 @@ namespace VALBEZA.Tests
             }
         }
 
-        public void Dispose() { Server.Dispose(); }
+        public void Dispose()
+        {
+            PointConnectionsAt("127.0.0.1," + Server.Port, "127.0.0.1,14330");
+            Server.Dispose();
+        }
     }
 
     public class RepositoryTests : IClassFixture<DatabaseFixture>
