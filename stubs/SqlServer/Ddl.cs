@@ -207,7 +207,7 @@ static class Ddl
                     if (t.Accept("NOT")) { t.Expect("NULL"); column.Append(" NOT NULL"); }
                     else if (t.Accept("NULL")) { }
                     else if (t.Accept("DEFAULT")) column.Append(" DEFAULT (" + t.Expression() + ")");
-                    else if (t.Accept("CONSTRAINT")) t.Next();
+                    else if (t.Accept("CONSTRAINT") || t.Accept("COLLATE")) t.Next();
                     else throw new SqlError("The stand-in does not translate '" + t.Peek().Text + "' in ALTER TABLE ADD.", 102);
                 }
                 session.Run("ALTER TABLE " + table + " ADD COLUMN " + column);
@@ -247,7 +247,7 @@ CREATE VIEW IF NOT EXISTS ""sys.columns"" AS
   FROM ""sys.objects"" o, pragma_table_info(o.name_full) p WHERE o.type = 'U';
 CREATE VIEW IF NOT EXISTS ""INFORMATION_SCHEMA.COLUMNS"" AS
   SELECT 'master' AS TABLE_CATALOG, substr(o.name_full, 1, instr(o.name_full, '.') - 1) AS TABLE_SCHEMA, o.name AS TABLE_NAME, p.name AS COLUMN_NAME,
-         p.cid + 1 AS ORDINAL_POSITION, CASE p.""notnull"" WHEN 1 THEN 'NO' ELSE 'YES' END AS IS_NULLABLE,
+         p.cid + 1 AS ORDINAL_POSITION, p.dflt_value AS COLUMN_DEFAULT, CASE p.""notnull"" WHEN 1 THEN 'NO' ELSE 'YES' END AS IS_NULLABLE,
          CASE WHEN instr(p.type, '(') > 0 THEN substr(p.type, 1, instr(p.type, '(') - 1) WHEN p.type LIKE '%\_max' ESCAPE '\' THEN substr(p.type, 1, length(p.type) - 4) ELSE p.type END AS DATA_TYPE
   FROM ""sys.objects"" o, pragma_table_info(o.name_full) p WHERE o.type = 'U';");
     }

@@ -29,17 +29,32 @@ class Session : IDisposable
     public long? LastIdentity;
     Dictionary<string, Variable> variables = new Dictionary<string, Variable>(StringComparer.OrdinalIgnoreCase);
     List<Outcome> sink;
+    List<string> tableVariables = new List<string>();
     bool noCount;
 
     public bool InTransaction => transaction != null;
 
     public Session(string databaseFile)
     {
-        db = new SqliteConnection("Data Source=" + databaseFile + ";Default Timeout=30");
+        db = new SqliteConnection("Data Source=" + databaseFile + ";Default Timeout=30;Pooling=False");
         db.Open();
         Run("PRAGMA busy_timeout = 30000");
         RegisterFunctions();
         Catalog.Ensure(this);
+    }
+
+    /// <summary>
+    /// After the login: master.dbo.sysprocesses shows this session with the client's host name.
+    /// </summary>
+    public void Login(string hostName)
+    {
+        Run("CREATE TEMP TABLE \"master.dbo.sysprocesses\" (spid int, hostname nvarchar(128), program_name nvarchar(128))");
+        using (SqliteCommand command = Command("INSERT INTO \"master.dbo.sysprocesses\" VALUES (@s, @h, '')"))
+        {
+            command.Parameters.AddWithValue("@s", Spid);
+            command.Parameters.AddWithValue("@h", hostName);
+            command.ExecuteNonQuery();
+        }
     }
 
     /// <summary>
@@ -237,7 +252,9 @@ class Session : IDisposable
     {
         Dictionary<string, Variable> saved = variables;
         List<Outcome> savedSink = sink;
+        List<string> savedTables = tableVariables;
         variables = new Dictionary<string, Variable>(StringComparer.OrdinalIgnoreCase);
+        tableVariables = new List<string>();
         foreach (var parameter in parameters)
             variables[parameter.Key] = new Variable { Type = parameter.Value.Type, Value = Values.Coerce(parameter.Value.Type, parameter.Value.Value) };
         sink = outcomes;
@@ -256,8 +273,10 @@ class Session : IDisposable
         }
         finally
         {
+            foreach (string table in tableVariables) Run("DROP TABLE IF EXISTS " + Translator.Quote(table));
             variables = saved;
             sink = savedSink;
+            tableVariables = savedTables;
         }
     }
 
@@ -570,6 +589,7 @@ class Session : IDisposable
             {
                 t.Next();
                 Ddl.CreateTable(this, "@" + name.ToLowerInvariant(), t, true);
+                tableVariables.Add("@" + name.ToLowerInvariant());
                 continue;
             }
             string type = t.ReadType();
@@ -600,6 +620,13 @@ class Session : IDisposable
     void Exec(Translator t)
     {
         t.Next();
+        if (t.Accept("("))
+        {
+            object text = Evaluate(t, out _);
+            t.Expect(")");
+            ExecuteBatch(Values.ToText(text), new Dictionary<string, TypedValue>(), sink);
+            return;
+        }
         List<string> name = t.ReadName();
         if (!name[name.Count - 1].Equals("sp_executesql", StringComparison.OrdinalIgnoreCase))
             throw new SqlError("Could not find stored procedure '" + string.Join(".", name) + "'.", 2812);
@@ -694,7 +721,7 @@ class Statement
             return statement;
         }
         p.Next();
-        bool ownsSelect = first.Is("INSERT"), ownsSet = first.Is("UPDATE");
+        bool ownsSelect = first.Is("INSERT"), ownsSet = first.Is("UPDATE"), ownsDrop = first.Is("ALTER");
         int depth = 0, cases = 0;
         while (!p.AtEnd)
         {
@@ -708,10 +735,12 @@ class Statement
                 if (t.Is("CASE")) cases++;
                 else if (t.Is("END") && cases > 0) { cases--; p.Next(); continue; }
                 else if (t.Is("ELSE") && cases > 0) { p.Next(); continue; }
+                else if (t.Is("IF") && (p.Peek(-1).Is("TABLE") || p.Peek(-1).Is("FUNCTION"))) { p.Next(); continue; }
                 else if (StartsStatement(t))
                 {
                     if (t.Is("SELECT") && (ownsSelect || IsAfterUnion(p))) { ownsSelect = false; }
                     else if (t.Is("SET") && ownsSet) ownsSet = false;
+                    else if (t.Is("DROP") && ownsDrop) ownsDrop = false;
                     else break;
                 }
             }

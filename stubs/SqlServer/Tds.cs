@@ -75,7 +75,7 @@ class TdsConnection
             switch (type)
             {
                 case 0x12: PreLogin(); break;
-                case 0x10: Login(); break;
+                case 0x10: Login(message); break;
                 case 0x01: Batch(message); break;
                 case 0x03: Rpc(message); break;
                 case 0x0E: Transaction(message); break;
@@ -100,8 +100,10 @@ class TdsConnection
         Send(0x04);
     }
 
-    void Login()
+    void Login(byte[] message)
     {
+        int hostOffset = BitConverter.ToUInt16(message, 36), hostLength = BitConverter.ToUInt16(message, 38);
+        session.Login(Encoding.Unicode.GetString(message, hostOffset, hostLength * 2));
         EnvChange(1, "master", "master");
         var collation = new byte[] { 0x09, 0x04, 0xD0, 0x00, 0x34 };
         output.WriteByte(0xE3);

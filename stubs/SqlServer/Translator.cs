@@ -246,6 +246,8 @@ class Translator
                 Position--;
                 List<string> name = ReadName();
                 if (Peek().IsSymbol("(") && t.Kind == TokenKind.Word) return Function(name);
+                // A column qualified by a (schema-qualified) table name: the table's alias is its bare name.
+                if (name.Count > 2) name = name.Skip(name.Count - 2).ToList();
                 return string.Join(".", name.Select(part => part == "*" ? part : Quote(part)));
             }
         }
@@ -564,6 +566,7 @@ class Translator
             source.Table = ReadTable();
         if (Accept("AS")) source.Alias = Next().Text;
         else if (Peek().IsName && !IsKeyword(Peek())) source.Alias = Next().Text;
+        else if (!source.Table.StartsWith("(")) source.Alias = tokens[Position - 1].Text;
         if (Peek().IsSymbol("(") && Peek(1).IsName && Peek(2).IsSymbol(")"))
             Position += 3;
         if (Peek().Is("WITH") && Peek(1).IsSymbol("(") && Peek(2).IsName && Peek(3).IsSymbol(")"))

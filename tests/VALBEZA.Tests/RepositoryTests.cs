@@ -23,10 +23,13 @@ namespace VALBEZA.Tests
         public readonly StandIn Server;
         public readonly string ConnectionString;
 
-        public DatabaseFixture()
+        public DatabaseFixture() : this(Path.Combine(StandIn.Root, "002_VALBEZAERPSmsSender", "src", "Model", "SmsSenderSchema.sql"))
         {
-            string schema = Path.Combine(StandIn.Root, "002_VALBEZAERPSmsSender", "src", "Model", "SmsSenderSchema.sql");
-            Server = new StandIn("SqlServer", s => s.Port + " \"" + Path.Combine(s.Folder, "sms.db") + "\" \"" + schema + "\"");
+        }
+
+        protected DatabaseFixture(string script)
+        {
+            Server = new StandIn("SqlServer", s => s.Port + " \"" + Path.Combine(s.Folder, "sms.db") + "\" \"" + script + "\"");
             PointConnectionsAt("127.0.0.1,14330", "127.0.0.1," + Server.Port);
             ConnectionString = ConnectionManager.GetDefaultConnection("<security-password>");
         }

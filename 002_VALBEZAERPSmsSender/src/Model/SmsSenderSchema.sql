@@ -1,6 +1,7 @@
 -- Schema of the SMS sender's database: the CRM tables of SmsModel, the settings SmsSenderRepository
 -- reads (Setting.GlobalKeys, dbo.tblSysSetting and its functions dbo.SysSettingGet and dbo.NowTime)
--- and the legacy MIS tables of MISRepository. T-SQL for SQL Server; batches end at GO.
+-- and the legacy MIS tables of MISRepository (tblSms, tblSmsOperator, tblSmsPhoneBookBlackList).
+-- T-SQL for SQL Server; batches end at GO.
 CREATE SCHEMA CRM
 GO
 CREATE SCHEMA Setting
@@ -67,6 +68,7 @@ CREATE TABLE Setting.GlobalKeys (
 )
 GO
 CREATE TABLE dbo.tblSysSetting (
+    DBName nvarchar(128) NULL,
     SettingKey varchar(100) NOT NULL PRIMARY KEY,
     SettingValue nvarchar(500) NULL,
     SettingDesc nvarchar(500) NULL
@@ -87,4 +89,39 @@ AS
 BEGIN
     RETURN REPLACE(CONVERT(varchar(5), @Date, 108), ':', '')
 END
+GO
+CREATE TABLE dbo.tblSmsOperator (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Description nvarchar(100) NOT NULL,
+    RemainBalance decimal(18, 0) NULL
+)
+GO
+CREATE TABLE dbo.tblSms (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    THCode nvarchar(50) NULL,
+    CreateDate datetime NULL DEFAULT GETDATE(),
+    SendDate datetime NULL,
+    Sended bit NULL,
+    Expire_Date datetime NULL,
+    SMSNumber nvarchar(50) NULL,
+    SendID bigint NULL,
+    IsDeliver int NULL,
+    PhoneID int NULL,
+    OperatorID smallint NULL,
+    ReplySmsRecID bigint NULL,
+    SmsType int NULL,
+    UserID int NULL,
+    HostName nvarchar(128) NULL,
+    DepCode int NULL,
+    DepRowID int NULL,
+    SmsGroupTextID int NULL,
+    IsDeleted bit NOT NULL DEFAULT 0,
+    SMSText nvarchar(max) NULL,
+    WithOutSendTimeLimit bit NOT NULL DEFAULT 0
+)
+GO
+CREATE TABLE dbo.tblSmsPhoneBookBlackList (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    PhoneID int NOT NULL
+)
 GO
