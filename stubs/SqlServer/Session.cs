@@ -316,10 +316,9 @@ class Session : IDisposable
         return Values.ToLong(Scalar("SELECT CASE WHEN " + sql + " THEN 1 ELSE 0 END", translator.UsedVariables) ?? 0L) == 1;
     }
 
-    object Evaluate(Translator translator, out string sql)
+    object Evaluate(Translator translator)
     {
-        sql = translator.Expression();
-        return Scalar("SELECT " + sql, translator.UsedVariables);
+        return Scalar("SELECT " + translator.Expression(), translator.UsedVariables);
     }
 
     void Assign(string name, object value)
@@ -349,7 +348,7 @@ class Session : IDisposable
             case "PRINT":
             {
                 t.Next();
-                object value = Evaluate(t, out _);
+                object value = Evaluate(t);
                 sink.Add(new Outcome { Print = Values.ToText(value) ?? "" });
                 break;
             }
@@ -428,7 +427,7 @@ class Session : IDisposable
         if (explicitType != null) return explicitType;
         string declared = null;
         try { declared = reader.GetDataTypeName(i); } catch (Exception) { }
-        if (!string.IsNullOrEmpty(declared) && !new[] { "INTEGER", "REAL", "TEXT", "BLOB" }.Contains(declared)) return declared.ToLowerInvariant();
+        if (!string.IsNullOrEmpty(declared) && !new[] { "INTEGER", "REAL", "TEXT", "BLOB" }.Contains(declared)) return declared.ToLowerInvariant().Replace("_max", "(max)");
         if (!hasRow || reader.IsDBNull(i)) return declared == "INTEGER" ? "bigint" : declared == "REAL" ? "float" : "nvarchar(max)";
         object value = reader.GetValue(i);
         if (value is long l) return l >= int.MinValue && l <= int.MaxValue ? "int" : "bigint";
@@ -595,7 +594,7 @@ class Session : IDisposable
             string type = t.ReadType();
             variables[name] = new Variable { Type = type };
             if (t.Accept("="))
-                Assign(name, Evaluate(t, out _));
+                Assign(name, Evaluate(t));
         } while (t.Accept(","));
     }
 
@@ -605,10 +604,8 @@ class Session : IDisposable
         if (t.Peek().Kind == TokenKind.Variable)
         {
             string name = t.Next().Text.Substring(1);
-            string op = t.Next().Text;
-            object value = Evaluate(t, out string sql);
-            if (op == "+") { t.Expect("="); }
-            Assign(name, value);
+            t.Expect("=");
+            Assign(name, Evaluate(t));
             return;
         }
         string option = t.Next().Text.ToUpperInvariant();
@@ -622,7 +619,7 @@ class Session : IDisposable
         t.Next();
         if (t.Accept("("))
         {
-            object text = Evaluate(t, out _);
+            object text = Evaluate(t);
             t.Expect(")");
             ExecuteBatch(Values.ToText(text), new Dictionary<string, TypedValue>(), sink);
             return;
@@ -636,7 +633,7 @@ class Session : IDisposable
         {
             string argName = null;
             if (t.Peek().Kind == TokenKind.Variable && t.Peek(1).IsSymbol("=")) { argName = t.Next().Text.Substring(1); t.Next(); }
-            object value = Evaluate(t, out _);
+            object value = Evaluate(t);
             if (argName == null) args.Add(value); else named[argName] = value;
             if (!t.Accept(",")) break;
         }
