@@ -414,7 +414,7 @@ class Session : IDisposable
                 columns.Add(new Column { Name = reader.GetName(i), Type = ColumnType(reader, i, parts.Items.ElementAtOrDefault(i)?.Type, row) });
         }
         bool temp = table.StartsWith("#");
-        Run("CREATE " + (temp ? "TEMP " : "") + "TABLE " + Translator.Quote(table) + " (" + string.Join(", ", columns.Select(c => Translator.Quote(c.Name) + " " + c.Type + (Ddl.IsText(c.Type) ? " COLLATE NOCASE" : ""))) + ")");
+        Run("CREATE " + (temp ? "TEMP " : "") + "TABLE " + Translator.Quote(table) + " (" + string.Join(", ", columns.Select(c => Translator.Quote(c.Name) + " " + Ddl.StoredType(c.Type) + (Ddl.IsText(c.Type) ? " COLLATE NOCASE" : ""))) + ")");
         Count(Run("INSERT INTO " + Translator.Quote(table) + " " + select, t.UsedVariables));
     }
 
