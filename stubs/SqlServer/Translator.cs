@@ -397,20 +397,21 @@ class Translator
     public string Select(out QueryParts parts)
     {
         parts = SelectCore();
-        var sb = new StringBuilder(Render(parts, true));
+        bool union = Peek().Is("UNION");
+        var sb = new StringBuilder(Render(parts, !union));
         while (Peek().Is("UNION"))
         {
             Position++;
             bool all = Accept("ALL");
             QueryParts next = SelectCore();
-            sb.Append(all ? " UNION ALL " : " UNION ").Append(Render(next, true));
+            sb.Append(all ? " UNION ALL " : " UNION ").Append(Render(next, false));
         }
         if (Peek().Is("ORDER") && Peek(1).Is("BY"))
         {
             Position += 2;
             sb.Append(" ORDER BY ").Append(OrderList());
         }
-        if (parts.Top != null && sb.ToString().Contains(" UNION ")) sb.Append(" LIMIT ").Append(parts.Top);
+        if (union && parts.Top != null) sb.Append(" LIMIT ").Append(parts.Top);
         return sb.ToString();
     }
 
