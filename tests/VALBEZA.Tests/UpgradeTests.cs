@@ -59,14 +59,16 @@ namespace VALBEZA.Tests
             var built = new DateTime(2026, 1, 2);
             DatabaseUpgradeByEdmxModel.GenerateDatabase(Model(), built);
             string version = (string)db.Sql("SELECT SettingValue FROM tblSysSetting WHERE SettingKey = '" + Key + "'");
-            db.Sql("ALTER TABLE CRM.SmsReceive DROP COLUMN SmsInboxId UPDATE tblSysSetting SET SettingValue = 'older model' WHERE SettingKey = '" + Key + "'");
+            db.Sql("ALTER TABLE CRM.SmsReceive DROP COLUMN SmsInboxId ALTER TABLE CRM.SmsConfig DROP COLUMN SmsDomain UPDATE tblSysSetting SET SettingValue = 'older model' WHERE SettingKey = '" + Key + "'");
 
             DatabaseUpgradeByEdmxModel.GenerateDatabase(Model(), built);
             Assert.Equal(0, Convert.ToInt32(db.Sql("SELECT COUNT(*) FROM sys.columns WHERE object_id = OBJECT_ID('CRM.SmsReceive') AND name = 'SmsInboxId'")));
+            Assert.Equal(0, Convert.ToInt32(db.Sql("SELECT COUNT(*) FROM sys.columns WHERE object_id = OBJECT_ID('CRM.SmsConfig') AND name = 'SmsDomain'")));
             Assert.Equal("older model", db.Sql("SELECT SettingValue FROM tblSysSetting WHERE SettingKey = '" + Key + "'"));
 
             DatabaseUpgradeByEdmxModel.GenerateDatabase(Model(), built.AddDays(1));
             Assert.Equal(1, Convert.ToInt32(db.Sql("SELECT COUNT(*) FROM sys.columns WHERE object_id = OBJECT_ID('CRM.SmsReceive') AND name = 'SmsInboxId'")));
+            Assert.Equal(1, Convert.ToInt32(db.Sql("SELECT COUNT(*) FROM sys.columns WHERE object_id = OBJECT_ID('CRM.SmsConfig') AND name = 'SmsDomain'")));
             Assert.Equal(version, db.Sql("SELECT SettingValue FROM tblSysSetting WHERE SettingKey = '" + Key + "'"));
         }
     }
