@@ -93,7 +93,7 @@ namespace VALBEZA.ERP.SmsSender
             SendMessageResult result = new SendMessageResult();
 
             destination = Regex.Replace(ReciverNumber, @"^00+", "");
-            source = "SampleSender";
+            source = SenderNumber;
 
             Message = HttpUtility.UrlEncode(messageText);
 
@@ -119,7 +119,7 @@ namespace VALBEZA.ERP.SmsSender
                         result.ErrorMessage = "";
                         result.HasError = false;
                         long MessageIdResult = 0;
-                        long.TryParse(Regex.Replace(ReSultArray[2], @"\D", "").Substring(0,4), out MessageIdResult);
+                        long.TryParse(Regex.Replace(ReSultArray.Length > 2 ? ReSultArray[2] : "", @"\D", ""), out MessageIdResult);
                         result.MessageId = MessageIdResult;
                         break;
                     case "1702":
@@ -162,6 +162,10 @@ namespace VALBEZA.ERP.SmsSender
                         result.ErrorMessage = "Insufficient Credit";
                         result.HasError = true;
                         break;
+                    default:
+                        result.ErrorMessage = WebResponseString;
+                        result.HasError = true;
+                        break;
                 }
                 WebResponse.Close();
                 Console.Write(WebResponseString);
@@ -172,6 +176,11 @@ namespace VALBEZA.ERP.SmsSender
                 result.ErrorMessage = (ex.Message);
                 if (ex.InnerException != null)
                     result.ErrorMessage = result.ErrorMessage + " - " + (ex.InnerException.Message);
+            }
+            finally
+            {
+                if (WebResponse != null)
+                    WebResponse.Close();
             }
             return Task.FromResult(result);
         }

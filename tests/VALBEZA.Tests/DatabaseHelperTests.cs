@@ -35,6 +35,9 @@ namespace VALBEZA.Tests
             Assert.Equal("1", BaseRepository.ExecuteScalar("SELECT SettingValue FROM tblSysSetting WHERE SettingKey = @key", Key("A"), true));
             Assert.Equal(2, BaseRepository.ExecuteScalarObject("SELECT COUNT(*) FROM tblSysSetting"));
             Assert.Equal("دو", BaseRepository.ExecuteScalarQuery("SELECT SettingDesc FROM tblSysSetting WHERE SettingKey = @key", Key("B")));
+            // no row gives ""
+            Assert.Equal("", BaseRepository.ExecuteScalar("SELECT SettingValue FROM tblSysSetting WHERE SettingKey = 'Z'"));
+            Assert.Equal("", BaseRepository.ExecuteScalar("SELECT SettingValue FROM tblSysSetting WHERE SettingKey = @key", Key("Z")));
         }
 
         [Fact]
@@ -51,8 +54,13 @@ namespace VALBEZA.Tests
         {
             DataTable quoted = BaseRepository.Fill("SELECT SettingKey, SettingDesc FROM tblSysSetting WHERE SettingDesc = N'دو' OR SettingKey = 'A' ORDER BY SettingKey");
             Assert.Equal(new[] { "A", "B" }, quoted.Rows.Cast<DataRow>().Select(r => r["SettingKey"]));
-            DataTable withParameters = BaseRepository.Fill("SELECT SettingValue FROM tblSysSetting WHERE SettingKey = @key", Key("B"));
+            List<SqlParameter> keyB = Key("B");
+            DataTable withParameters = BaseRepository.Fill("SELECT SettingValue FROM tblSysSetting WHERE SettingKey = @key", keyB);
             Assert.Equal("2", withParameters.Rows[0][0]);
+            // the same parameter list serves another Fill and FillSchema
+            Assert.Equal("2", BaseRepository.Fill("SELECT SettingValue FROM tblSysSetting WHERE SettingKey = @key", keyB).Rows[0][0]);
+            BaseRepository.FillSchema("SELECT SettingValue FROM tblSysSetting WHERE SettingKey = @key", keyB, out DataTable keyTable, out DataTable keySchema);
+            Assert.Equal("2", BaseRepository.Fill("SELECT SettingValue FROM tblSysSetting WHERE SettingKey = @key", keyB).Rows[0][0]);
 
             DataSet set = BaseRepository.FillDataSet("SELECT SettingKey FROM tblSysSetting SELECT COUNT(*) AS Total FROM tblSysSetting", "Keys", "Count");
             Assert.Equal(2, set.Tables["Keys"].Rows.Count);

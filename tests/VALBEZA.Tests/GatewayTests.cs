@@ -91,8 +91,8 @@ namespace VALBEZA.Tests
         [Fact]
         public void SmartWebSendsAndMapsItsCodes()
         {
-            IAccount account = new SmartWeb("127.0.0.1", fixture.Gateway.Port.ToString(), "user", "pass");
-            SendAndCheckOutbox(account, "smartweb", "SampleSender");
+            IAccount account = new SmartWeb("127.0.0.1", fixture.Gateway.Port.ToString(), "user", "pass") { SenderNumber = "3000123" };
+            SendAndCheckOutbox(account, "smartweb");
             AssertError(new SmartWeb("127.0.0.1", fixture.Gateway.Port.ToString(), "user", "bad").SendMessageAs("09121234567", "x"),
                 "Invalid value in username or password field");
             AssertError(((SmartWeb)account).SendMessageAs("0912", "x"), "Invalid Destinationdefault");
@@ -179,6 +179,13 @@ namespace VALBEZA.Tests
             var table = RuntimeServices.GetResult(url, "SendSingle", new object[] { "user", "pass", "09121234567", "از وب سرویس", "3000123" });
             Assert.Equal(long.Parse(fixture.LastOutboxLine().Split('\t')[4]), table.Rows[0]["Value"]);
             Assert.Equal(-1L, RuntimeServices.GetResult(url, "GetRemainedTickets", new object[] { "user", "bad" }).Rows[0]["Value"]);
+            // no result and an empty jagged array give an empty table
+            Assert.Equal(0, RuntimeServices.ConvertToDataTable(null).Rows.Count);
+            Assert.Equal(0, RuntimeServices.ConvertToDataTable(new long[0][]).Rows.Count);
+            // a description with no SOAP 1.2 binding is refused with its import warnings
+            string soap11 = Path.Combine(fixture.Gateway.Folder, "soap11.wsdl");
+            File.WriteAllText(soap11, "<wsdl:definitions xmlns:wsdl=\"http://schemas.xmlsoap.org/wsdl/\" targetNamespace=\"http://tempuri.org/\"/>");
+            Assert.Contains("NoCodeGenerated", Assert.Throws<InvalidOperationException>(() => RuntimeServices.GetMethods(new Uri(soap11).AbsoluteUri)).Message);
         }
     }
 

@@ -33,7 +33,7 @@ namespace VALBEZA.Tests
             var repository = new BaseRepository();
             Assert.Equal(SqlDbType.NVarChar, repository.GetSqlType("NVarChar"));
             Assert.Equal(SqlDbType.VarBinary, repository.GetSqlType("varbinary(max)"));
-            Assert.Equal(SqlDbType.BigInt, repository.GetSqlType("variant"));
+            Assert.Equal(SqlDbType.Variant, repository.GetSqlType("variant"));
             Assert.Equal(SqlDbType.VarChar, repository.GetSqlType("varchar(50)"));
         }
 
@@ -46,6 +46,7 @@ namespace VALBEZA.Tests
         [InlineData(2, "13930101", true)]
         [InlineData(2, "2014-03-21", false)]
         [InlineData(41, "13:45", true)]
+        [InlineData(41, "9:30", true)]
         [InlineData(41, "24:00", false)]
         [InlineData(106, "12.5", true)]
         [InlineData(60, "12,5x", false)]

@@ -26,7 +26,7 @@ static class Harness
         {
             case ""messages"": foreach (var m in repository.GetSMSMessages(a[1])) Console.WriteLine(m.MessageId + ""|"" + m.RecipientNumber + ""|"" + m.MessageText); break;
             case ""send"": repository.UpdateSend(true, int.Parse(a[2]), int.Parse(a[1])); break;
-            case ""sendid"": typeof(MISRepository).GetMethod(""UpdateSendId"", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(repository, new object[] { long.Parse(a[1]), (long?)long.Parse(a[2]), true }); break;
+            case ""sendid"": typeof(MISRepository).GetMethod(""UpdateSendId"", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(repository, new object[] { long.Parse(a[1]), a.Length > 2 ? (long?)long.Parse(a[2]) : null, a.Length > 2 }); break;
             case ""save"": var c = new VALBEZA.ERP.SmsSender.Model.SmsConfig(); c.RemainBalance = decimal.Parse(a[2]); repository.SaveSmsConfig(c, a[1]); break;
             case ""settings"": foreach (System.Data.DataRow r in repository.GetSysSetting().Rows) Console.WriteLine(r[""SettingKey""] + ""|"" + r[""SettingValue""]); break;
             case ""config"": var config = repository.GetAllConfigByOperatorId(a[1]); Console.WriteLine(config.SmsUsername + ""|"" + config.SmsPassword + ""|"" + config.SmsNumber); break;
@@ -105,12 +105,14 @@ static class Harness
         [Fact]
         public void UpdateSendAndUpdateSendIdStoreTheGatewayId()
         {
-            int first = Sms(1, "09121234567"), second = Sms(1, "09121234568");
+            int first = Sms(1, "09121234567"), second = Sms(1, "09121234568"), refused = Sms(1, "09121234569");
             Run("send", first.ToString(), "4321");
             Run("sendid", second.ToString(), "8765");
+            Run("sendid", refused.ToString());
             Assert.Equal(4321L, Column("SendID", first));
             Assert.Equal(8765L, Column("SendID", second));
             Assert.Equal(true, Column("Sended", second));
+            Assert.Equal(false, Column("Sended", refused));
         }
 
         [Fact]

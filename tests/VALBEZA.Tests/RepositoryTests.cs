@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using VALBEZA.ERP.SmsSender.Base;
 using VALBEZA.ERP.SmsSender.Repository;
 using VALBEZA.Framework.Security;
@@ -184,6 +186,13 @@ namespace VALBEZA.Tests
             Assert.Equal("09121234567", db.Sql("SELECT MobileNumber FROM CRM.SmsReceive WHERE SmsInboxId = 55"));
             Assert.Equal(config, db.Sql("SELECT SmsConfig_ID FROM CRM.SmsReceive WHERE SmsInboxId = 55"));
             Assert.Equal(new DateTime(2026, 12, 14, 10, 30, 0), db.Sql("SELECT SendDate FROM CRM.SmsReceive WHERE SmsInboxId = 55"));
+
+            // a culture with another calendar still stores the receive date itself
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("th-TH");
+            try { repository.SaveReceiveSMS("thai", "09121234567", new DateTime(2026, 12, 14, 11, 0, 0), "Inbox", 57); }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
+            Assert.Equal(new DateTime(2026, 12, 14, 11, 0, 0), db.Sql("SELECT SendDate FROM CRM.SmsReceive WHERE SmsInboxId = 57"));
         }
     }
 }

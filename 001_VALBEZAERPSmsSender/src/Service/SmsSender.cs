@@ -76,7 +76,7 @@ namespace VALBEZA.ERP.SmsSender.Service
                 case "AsanakSms_Old": return new AsanakSms_Old(user, password, number);
                 case "SmartWeb":
                     string[] server = domain.Split(':');
-                    return new SmartWeb(server[0], server.Length > 1 ? server[1] : "80", user, password);
+                    return new SmartWeb(server[0], server.Length > 1 ? server[1] : "80", user, password) { SenderNumber = number };
                 case "ssmssIR": return new ssmssIR(user, password, domain, number);
                 case "MeliSMS": return new MeliSMS(user, password, number);
                 case "RazSms": return new RazSms(user, password, number);

@@ -68,9 +68,8 @@ namespace VALBEZA.ERP.SmsSender.Base
             }
         }
         /// <summary>
-        /// Returns the first column of the first row as text, or "" when a SqlException occurs. A
-        /// query that returns no rows gives a null result, and ToString on it throws instead of
-        /// returning "".
+        /// Returns the first column of the first row as text, or "" when a SqlException occurs or
+        /// the query returns no rows.
         /// </summary>
         public static string ExecuteScalar(string command, bool FromAttach = false)
         {
@@ -84,7 +83,7 @@ namespace VALBEZA.ERP.SmsSender.Base
             {
                 com.Connection.Open();
                 object insetID = com.ExecuteScalar();
-                return insetID.ToString();
+                return Convert.ToString(insetID);
             }
             catch (SqlException ex)
             {
@@ -120,7 +119,7 @@ namespace VALBEZA.ERP.SmsSender.Base
                 }
                 com.Connection.Open();
                 object insetID = com.ExecuteScalar();
-                return insetID.ToString();
+                return Convert.ToString(insetID);
             }
             catch (SqlException ex)
             {
@@ -321,10 +320,9 @@ namespace VALBEZA.ERP.SmsSender.Base
             string commandString = string.Format("Declare @Text Nvarchar(MAX) select @Text = '{0}' Exec Sp_executeSql @Text", command);
             foreach (SqlParameter item in InsertParams)
             {
-                // The caller's SqlParameter objects are attached to this command as they are. The
-                // same objects cannot then be added to another command's collection until they are
-                // removed from this one, or ADO.NET throws.
-                com.Parameters.Add(item);
+                // Each parameter is copied by name and value, as in the helpers above, so the
+                // caller's list can be reused for later commands.
+                com.Parameters.Add(new SqlParameter(item.ParameterName, item.Value));
             }
             try
             {
@@ -393,7 +391,7 @@ namespace VALBEZA.ERP.SmsSender.Base
                 {
                     com.CommandTimeout = SqlCommandTimeout;
                     foreach (SqlParameter item in parameters)
-                        com.Parameters.Add(item);
+                        com.Parameters.Add(new SqlParameter(item.ParameterName, item.Value));
                     try
                     {
                         IDataReader readerLocal = null;
@@ -661,7 +659,7 @@ namespace VALBEZA.ERP.SmsSender.Base
                     TypeHelp = "",
                     ClrType = typeof(long)
                 });
-                // SQL timestamp is a row version value, yet it is mapped to TimeSpan here.
+                // SQL timestamp is a row version value: binary data.
                 CollDataTypes.Add(new ColDataType()
                 {
                     TypeTitleInSql = "timestamp",
@@ -669,7 +667,7 @@ namespace VALBEZA.ERP.SmsSender.Base
                     TypeTitleID = 189,
                     StrongType = ColDataTypeStrongTypes.TimeSpan,
                     TypeHelp = "",
-                    ClrType = typeof(TimeSpan)
+                    ClrType = typeof(byte[])
                 });
                 // ClrType is null for this type, so callers reading ClrType must allow null.
                 CollDataTypes.Add(new ColDataType()
@@ -832,7 +830,7 @@ namespace VALBEZA.ERP.SmsSender.Base
         }
         /// <summary>
         /// Maps a SQL type name to SqlDbType, ignoring letter case. Unknown names fall back to
-        /// VarChar. "variant" maps to BigInt, not SqlDbType.Variant. Names with a length, such as
+        /// VarChar. "variant" maps to SqlDbType.Variant. Names with a length, such as
         /// "varchar(50)", are not recognised and also fall back to VarChar.
         /// </summary>
         public SqlDbType GetSqlType(string p)
@@ -899,7 +897,7 @@ namespace VALBEZA.ERP.SmsSender.Base
                 case "varchar":
                     return SqlDbType.VarChar;
                 case "variant":
-                    return SqlDbType.BigInt;
+                    return SqlDbType.Variant;
                 case "xml":
                     return SqlDbType.Xml;
                 default:
@@ -937,11 +935,11 @@ namespace VALBEZA.ERP.SmsSender.Base
                     return DateTime.TryParse(Value, out dt) || DateHelper.TryParseShamshiToGregorianDate(Value, ref dt, ref error);
 
                 case 41:
-                    // Colons are removed first, so "13:45" becomes "1345". The first two digits
-                    // are checked as hours (0 to 23) and the next two as minutes (0 to 59), so
-                    // "1345" passes and "2460" fails. After the colons are removed the value needs
-                    // at least four characters, or Substring throws.
-                    Value = Value.Replace(":", "");
+                    // Colons are removed first, so "13:45" becomes "1345", and a single-digit hour
+                    // is padded, so "9:30" becomes "0930". The first two digits are checked as
+                    // hours (0 to 23) and the next two as minutes (0 to 59), so "1345" passes and
+                    // "2460" fails.
+                    Value = Value.Replace(":", "").PadLeft(4, '0');
 
                     return int.TryParse(Value, out intTemp) && int.Parse(Value.Substring(0, 2)) < 24 && int.Parse(Value.Substring(0, 2)) > -1 && int.Parse(Value.Substring(2, 2)) < 60 && int.Parse(Value.Substring(2, 2)) > -1;
                 case 2:
@@ -1007,8 +1005,7 @@ namespace VALBEZA.ERP.SmsSender.Base
                                         select @SettValue=1
                                        if exists (select * from Setting.GlobalKeys where settingKey=@Key )
 	                                        begin
-	                                        select @SettValue=SettingValue from Setting.GlobalKeys where settingKey=@Key 
-	                                        update Setting.GlobalKeys set SettingValue =SettingValue +1 where settingKey=@Key 
+	                                        update Setting.GlobalKeys set @SettValue=SettingValue, SettingValue =SettingValue +1 where settingKey=@Key 
                                             
 	                                        end
                                         else

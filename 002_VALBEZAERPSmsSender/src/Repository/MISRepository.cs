@@ -275,11 +275,11 @@ namespace VALBEZA.ERP.SmsSender.Repository
         internal void UpdateSendId(long messageId, long? value, bool v)
         {
             int Sended = v?1:0;
-            string query = string.Format(@"update tblsms 
-	set sended=1,SendDate=getdate(),SendID={0} 
-		where ID={1}", value, messageId);
+            string query = @"update tblsms 
+	set sended=@Sended,SendDate=getdate(),SendID=@SendID 
+		where ID=@ID";
 
-            RunCommand(query);
+            RunCommand(query, new SqlParameter("@Sended", Sended), new SqlParameter("@SendID", (object)value ?? DBNull.Value), new SqlParameter("@ID", messageId));
         }
 
         public SmsConfig GetAllConfigByOperatorId(string WsName)

@@ -35,8 +35,7 @@ namespace VALBEZA.ERP.SmsSender.Repository
                                         select @SettValue=1
                                        if exists (select * from Setting.GlobalKeys where settingKey=@Key )
 	                                        begin
-	                                        select @SettValue=SettingValue from Setting.GlobalKeys where settingKey=@Key 
-	                                        update Setting.GlobalKeys set SettingValue =SettingValue +1 where settingKey=@Key 
+	                                        update Setting.GlobalKeys set @SettValue=SettingValue, SettingValue =SettingValue +1 where settingKey=@Key 
                                             
 	                                        end
                                         else
@@ -220,10 +219,10 @@ DROP TABLE #Temp;
             // When a non-zero inbox ID was already stored for the same operator, the insert is
             // skipped, which keeps repeated receipts from being stored twice; an inbox ID of 0 is
             // never checked for duplicates.
-            string q = string.Format(@"declare	@SMSText nvarchar(1000)=@SMSTextParam,
+            string q = @"declare	@SMSText nvarchar(1000)=@SMSTextParam,
 	                @SMSNumber nvarchar(50)=@SMSNumberParam,
-	                @SendDate datetime = '{0}'
-                declare @SmsOperatorID int,@SmsOperator varchar(100)=@SmsOperatorParam,@RemainBalance decimal =0,@OperatorInBoxID int ={1}
+	                @SendDate datetime = @SendDateParam
+                declare @SmsOperatorID int,@SmsOperator varchar(100)=@SmsOperatorParam,@RemainBalance decimal =0,@OperatorInBoxID bigint =@OperatorInBoxIDParam
 
                 select top 1 @SmsOperatorID =SmsConfig_ID From Crm.SmsConfig where SmsOperator=@SmsOperator
 
@@ -246,12 +245,14 @@ DROP TABLE #Temp;
                            (SmsText,MobileNumber,SendDate ,SmsOperator,SmsInboxId,SmsConfig_ID)
                      select
                            @SMSText,@SMSNumber,@SendDate ,isnull(@SmsOperator,1),@OperatorInBoxID,@SmsOperatorID          
-                 ", SendDate.ToString("yyyy-MM-dd HH:mm:ss"), SmsInBoxID);
+                 ";
             // Single quotes are stripped from the text before it is passed.
             SmsModelBase.ExecuteStoreCommand(q,
                 new SqlParameter("@SMSTextParam", SMSText.Replace("'", "")),
                 new SqlParameter("@SMSNumberParam", SMSNumber ?? ""),
-                new SqlParameter("@SmsOperatorParam", SmsOperator ?? ""));
+                new SqlParameter("@SmsOperatorParam", SmsOperator ?? ""),
+                new SqlParameter("@SendDateParam", SendDate),
+                new SqlParameter("@OperatorInBoxIDParam", SmsInBoxID));
         }
 
 

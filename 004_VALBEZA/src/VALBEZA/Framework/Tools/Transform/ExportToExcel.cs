@@ -57,12 +57,12 @@ namespace VALBEZA.Framework.Tools.Transform
             for (int col = 0; col < dt.Columns.Count; col++)
             {
                 // A column is kept only when a selection key matches its name, ignoring case.
-                if (selectedColumns != null && selectedColumns.Count >= 0 && selectedColumns.All(colName => colName.Key.ToLower() != dt.Columns[col].ColumnName.ToLower()))
+                if (selectedColumns != null && selectedColumns.Count > 0 && selectedColumns.All(colName => colName.Key.ToLower() != dt.Columns[col].ColumnName.ToLower()))
                     continue;
 
                 // The header text is the selection's value, not the source column name.
-                if (selectedColumns != null && selectedColumns.Count >= 0)
-                    arr[0, countColumn] = selectedColumns[dt.Columns[col].ColumnName];
+                if (selectedColumns != null && selectedColumns.Count > 0)
+                    arr[0, countColumn] = selectedColumns.First(colName => colName.Key.ToLower() == dt.Columns[col].ColumnName.ToLower()).Value;
                 else
                     arr[0, countColumn] = dt.Columns[col].ColumnName;
 
@@ -76,7 +76,7 @@ namespace VALBEZA.Framework.Tools.Transform
                 countColumn = 0;
                 for (int col = 0; col < dt.Columns.Count; col++)
                 {
-                    if (selectedColumns != null && selectedColumns.Count >= 0 && selectedColumns.All(colName => colName.Key.ToLower() != dt.Columns[col].ColumnName.ToLower()))
+                    if (selectedColumns != null && selectedColumns.Count > 0 && selectedColumns.All(colName => colName.Key.ToLower() != dt.Columns[col].ColumnName.ToLower()))
                         continue;
 
                     arr[i + 1, countColumn] = dt.Rows[i].ItemArray[col];
@@ -88,6 +88,7 @@ namespace VALBEZA.Framework.Tools.Transform
             // it.
             BulkCopyToExcel(rowsCount, columnsCount, tableStyle, arr, worksheet, includeHeader, direction);
             excel.Visible = true;
+            Thread.CurrentThread.CurrentCulture = currentCi;
         }
 
         /// <summary>
@@ -127,6 +128,7 @@ namespace VALBEZA.Framework.Tools.Transform
             dg.ClearSelection();
 
             excel.Visible = true;
+            Thread.CurrentThread.CurrentCulture = currentCi;
 
            
         }
@@ -165,6 +167,7 @@ namespace VALBEZA.Framework.Tools.Transform
             BulkCopyToExcel(rowsCount, columnsCount, tableStyle, rawData, worksheet, includeHeader, direction);
 
             excel.Visible = true;
+            Thread.CurrentThread.CurrentCulture = currentCi;
         }
 
         private static void AddHeader<T>(object[,] rawData, Dictionary<string, string> selectedColumns)
@@ -175,11 +178,11 @@ namespace VALBEZA.Framework.Tools.Transform
             //ردیف اول جدول اکسل نام ستون های جدول مورد نظر است 
             for (int i = 0; i < propertyInfos.Count(); i++)
             {
-                if (selectedColumns != null && selectedColumns.Count >= 0 && selectedColumns.All(colName => colName.Key.ToLower() != propertyInfos[i].Name.ToLower()))
+                if (selectedColumns != null && selectedColumns.Count > 0 && selectedColumns.All(colName => colName.Key.ToLower() != propertyInfos[i].Name.ToLower()))
                     continue;
 
-                if (selectedColumns != null && selectedColumns.Count >= 0)
-                    rawData[0, countColumn] = selectedColumns[propertyInfos[i].Name];
+                if (selectedColumns != null && selectedColumns.Count > 0)
+                    rawData[0, countColumn] = selectedColumns.First(colName => colName.Key.ToLower() == propertyInfos[i].Name.ToLower()).Value;
                 else
                     rawData[0, countColumn] = propertyInfos[i].Name;
 
@@ -194,7 +197,7 @@ namespace VALBEZA.Framework.Tools.Transform
             {
                 for (int j = 0; j < propertyInfos.Count(); j++)
                 {
-                    if (selectedColumns != null && selectedColumns.Count >= 0 &&
+                    if (selectedColumns != null && selectedColumns.Count > 0 &&
                         selectedColumns.All(colName => colName.Key.ToLower() != propertyInfos[j].Name.ToLower()))
                         continue;
 

@@ -17,8 +17,8 @@ namespace VALBEZA.Framework.Tools.WebServices
 
         /// <summary>
         /// Downloads the service description at url + "?wsdl", generates a SOAP 1.2 client proxy,
-        /// compiles it in memory and returns an instance of the proxy class. Returns null if the
-        /// import reports any warning or no proxy class is found.
+        /// compiles it in memory and returns an instance of the proxy class. Throws if the import
+        /// reports any warning, the proxy does not compile or no proxy class is found.
         /// </summary>
         private static object GetWebServiceInstance(string url)
         {
@@ -44,7 +44,7 @@ namespace VALBEZA.Framework.Tools.WebServices
                 
                 ServiceDescriptionImportWarnings warnings = importer.Import(nmspace, scd2);
 
-                // Any import warning means no assembly is compiled and the method returns null.
+                // Any import warning means no assembly is compiled and the method throws.
                 if (warnings == 0)
                 {
                     var provider = CodeDomProvider.CreateProvider("CSharp");
@@ -54,7 +54,7 @@ namespace VALBEZA.Framework.Tools.WebServices
 
                     foreach (CompilerError item in results.Errors)
                     {
-
+                        if (!item.IsWarning) throw new InvalidOperationException(item.ErrorText);
                     }
 
 
@@ -64,20 +64,19 @@ namespace VALBEZA.Framework.Tools.WebServices
                     Type service = types.Where(o => o.BaseType == typeof(SoapHttpClientProtocol)).FirstOrDefault();
 
                     if (service == null)
-                        return null;
+                        throw new InvalidOperationException("No SOAP client class in the service description at " + url);
 
                     // The simple name works as the full type name only because the generated
                     // namespace is unnamed.
                     object instance = results.CompiledAssembly.CreateInstance(service.Name);
                     return instance;
                 }
+                throw new InvalidOperationException("The service description at " + url + " gave import warnings: " + warnings);
             }
             catch
             {
                 throw;
             }
-
-            return null;
         }
 
         /// <summary>
@@ -96,6 +95,7 @@ namespace VALBEZA.Framework.Tools.WebServices
                 // The lookup is by name alone, so an overloaded operation name makes GetMethod
                 // throw AmbiguousMatchException.
                 MethodInfo method = type.GetMethod(methodName);
+                if (method == null) throw new MissingMethodException(type.Name, methodName);
                 ParameterInfo[] parameters = method.GetParameters();
                 object[] convertedParameterValues = new object[parameters.Length];
 
@@ -147,6 +147,9 @@ namespace VALBEZA.Framework.Tools.WebServices
         public static DataTable ConvertToDataTable(object value)
         {
             DataTable dtAllCols = new DataTable();
+            // A void operation or a null result gives an empty table.
+            if (value == null)
+                return dtAllCols;
             Type valueType = value.GetType();
             // The type name becomes the table name, for example "Int32[]" for an int array.
             dtAllCols.TableName = valueType.Name;
@@ -229,6 +232,7 @@ namespace VALBEZA.Framework.Tools.WebServices
 
                         int maxOFMinSizes = (value as object[])
                             .Select(o => (o as Array).GetLength(0))
+                            .DefaultIfEmpty()
                             .Max();
 
                         // Creates columns Value1 to ValueN, where N is the longest inner length.

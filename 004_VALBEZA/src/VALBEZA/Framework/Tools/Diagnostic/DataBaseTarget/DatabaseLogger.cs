@@ -6,7 +6,7 @@ namespace VALBEZA.Framework.Tools.Diagnostic.DataBaseTarget
 {
     /// <summary>
     /// Writes log rows to tblLogging and exception details to tblExceptionDetail. All state is
-    /// static and shared by every caller. The first connection seen fixes the database name.
+    /// static and shared by every caller; the database name follows the current connection string.
     /// </summary>
     internal static class DatabaseLogger
     {
@@ -14,14 +14,14 @@ namespace VALBEZA.Framework.Tools.Diagnostic.DataBaseTarget
         private static bool _checkDataBaseExist;
         private static bool _checkTableExist;
         private static string _connectionString;
+        private static string _connectionName;
         private static string _databaseName;
 
         public static void Write(LogEntry logInfo, string connectionName, string securityPassword)
         {
             try
             {
-                // The connection string is resolved only on the first call. Later calls reuse it,
-                // whatever connectionName they pass.
+                // The connection string is resolved again whenever connectionName changes.
                 InitByConnectionName(connectionName, securityPassword);
 
                 string exceptionDetailId ="";
@@ -44,8 +44,7 @@ namespace VALBEZA.Framework.Tools.Diagnostic.DataBaseTarget
         {
             try
             {
-                // The string is replaced on every call, but _databaseName keeps the value taken
-                // from the first connection.
+                // The string is replaced on every call, and _databaseName follows it.
                 _connectionString = connectionString;
                 InitAndCheckTable();
 
@@ -67,8 +66,7 @@ namespace VALBEZA.Framework.Tools.Diagnostic.DataBaseTarget
             {
             connection.Open();
             SqlCommand cmdSelect = connection.CreateCommand();
-            // Table names are qualified with the database name from the first connection, not from
-            // the current string.
+            // Table names are qualified with the database name of the current connection string.
             cmdSelect.CommandText =
                 @"INSERT INTO [" + _databaseName + @"].[dbo].[tblLogging] 
                                 ([AssemblyName],[Level],[ApplicationName],[UserId],[Message],[LoggerName],[ExceptionMessage],[ExceptionDetailId],[LogTime]) 
@@ -98,7 +96,7 @@ namespace VALBEZA.Framework.Tools.Diagnostic.DataBaseTarget
             cmdSelect.Parameters.Add(logInfo.Exception == null
                                          ? new SqlParameter("@ExceptionMessage", DBNull.Value)
                                          : new SqlParameter("@ExceptionMessage", logInfo.Exception.Message));
-            cmdSelect.Parameters.Add(new SqlParameter("@ExceptionDetailId", exceptionDetailId));
+            cmdSelect.Parameters.Add(new SqlParameter("@ExceptionDetailId", string.IsNullOrEmpty(exceptionDetailId) ? (object)DBNull.Value : exceptionDetailId));
             // This is the local time of the insert, not the time the entry was created.
             cmdSelect.Parameters.Add(new SqlParameter("@LogTime", DateTime.Now));
             cmdSelect.ExecuteNonQuery();
@@ -163,16 +161,16 @@ namespace VALBEZA.Framework.Tools.Diagnostic.DataBaseTarget
 
         private static void InitByConnectionName(string connectionName, string securityPassword)
         {
-            if (string.IsNullOrEmpty(_connectionString))
-                _connectionString = ConnectionManager.GetConnectionByName(connectionName, securityPassword);
+            if (string.IsNullOrEmpty(_connectionString) || _connectionName != connectionName)
+                _connectionString = ConnectionManager.GetConnectionByName(_connectionName = connectionName, securityPassword);
             InitAndCheckTable();
         }
         
         private static void InitAndCheckTable()
         {
-            // This runs once per process. The connection is never opened; it only supplies the
-            // Database name parsed from the string.
-            if (_connection == null)
+            // This runs again whenever the connection string changes. The connection is never
+            // opened; it only supplies the Database name parsed from the string.
+            if (_connection == null || _connection.ConnectionString != _connectionString)
             {
                 _connection = new SqlConnection(_connectionString);
                 _connection.CreateCommand();
