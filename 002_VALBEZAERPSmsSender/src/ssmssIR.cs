@@ -282,7 +282,7 @@ namespace VALBEZA.ERP.SmsSender
                     // message id.
                     default:
                         tmpresult.HasError = false;
-                        tmpresult.MessageId = Convert.ToInt32(res[0]);
+                        tmpresult.MessageId = Convert.ToInt32(item);
                         break;
                 }
 

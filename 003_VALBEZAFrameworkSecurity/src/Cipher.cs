@@ -281,7 +281,7 @@ namespace VALBEZA.Framework.Security
 
 
             if (string.IsNullOrEmpty(_selectedConnection) || string.IsNullOrWhiteSpace(_selectedConnection))
-                return "SelectedConnection Setting not found in Config file !";
+                throw new System.Security.SecurityException("SelectedConnection Setting not found in Config file !");
             else
                 return GetConnectionByName(_selectedConnection, securityPassword, entityframeworkModel);
         }
@@ -383,7 +383,7 @@ namespace VALBEZA.Framework.Security
 
                         _hashedSecurityPassword = Convert.ToInt32(localConfig.AppSettings.Settings["SecurityPassword"].Value ?? "");
 
-                        _encryptConnectionStrings = localConfig.ConnectionStrings.ConnectionStrings;
+                        GetConnectionStringsFormConfig();
                     }
                     else
                     {

@@ -61,6 +61,9 @@ namespace VALBEZA.Framework.Security
                 if (!(dllDatetime.Value.Ticks > libVersionDllTime.Ticks))
                     return;
 
+                var createdTables = new List<string>();
+                var failedCommands = new List<string>();
+
                 for (int i = 0; i < sqlCommands.Length; i++)
                 {
                     try
@@ -70,7 +73,7 @@ namespace VALBEZA.Framework.Security
                         // existence check below.
                         if (tblName.Contains("schema_id"))
                         {
-                            ExecuteNonQuery(tblName);
+                            if (!ExecuteNonQuery(tblName)) failedCommands.Add(tblName);
                         }
                         else
                             if (!tblName.Replace("\r\n", "").StartsWith("--"))
@@ -88,12 +91,18 @@ namespace VALBEZA.Framework.Security
                             select 0", new SqlParameter("@name", cn));
                                 // A table is created and granted only when it does not exist yet;
                                 // existing tables are left to the column pass in
-                                // GetEntityTypeNames.
+                                // GetEntityTypeNames. The later statements on a table created
+                                // here, such as its foreign keys, run too.
                                 if (IsTblExists == "0")
                                 {
-                                    ExecuteNonQuery(tblName);
+                                    if (!ExecuteNonQuery(tblName)) failedCommands.Add(tblName);
                                     if (cn.Trim().Length > 0)
-                                        ExecuteNonQuery("grant select,insert,update,delete on " + cn + " to valbeza_sys");
+                                        if (!ExecuteNonQuery("grant select,insert,update,delete on " + cn + " to valbeza_sys")) failedCommands.Add("grant on " + cn);
+                                    createdTables.Add(cn);
+                                }
+                                else if (createdTables.Contains(cn))
+                                {
+                                    if (!ExecuteNonQuery(tblName)) failedCommands.Add(tblName);
                                 }
                             }
 
@@ -108,6 +117,8 @@ namespace VALBEZA.Framework.Security
 
                 }
                 GetEntityTypeNames(context);
+                if (failedCommands.Count > 0)
+                    throw new InvalidOperationException("Database upgrade failed on: " + string.Join(" ; ", failedCommands));
             }
             catch (Exception)
             {
@@ -115,7 +126,8 @@ namespace VALBEZA.Framework.Security
                 throw;
             }
             // Version and date are saved only after the whole pass returns; an exception rethrown
-            // above leaves them unchanged, so the next start tries again.
+            // above, or a statement of the pass that failed, leaves them unchanged, so the next
+            // start tries again.
             SetModelVesrion(ProjectName + "." + context.DefaultContainerName, libNewVersion);
             SetDllDateTime(ProjectName + "." + context.DefaultContainerName, dllDatetime.Value);
 
@@ -239,7 +251,7 @@ namespace VALBEZA.Framework.Security
                     concurrency = m.TypeUsage.Facets[4].Value == null ? "" : m.TypeUsage.Facets[4].Value.ToString();
                 // Convert.ToBoolean throws when the nullable facet is empty, which ends the loop
                 // for the remaining columns of this set.
-                string str = GetStr(TblName, c, s, m_TypeLen, schemaName, defaultValue, Convert.ToBoolean(nullable));
+                string str = GetStr(TblName, c, s, m_TypeLen, schemaName, defaultValue, Convert.ToBoolean(nullable), concurrency);
                 // The script prints 1 only when it added or re-created a column.
                 if (ExecuteScaler(str) == "1")
                     SaveInTransferCommands(str);
@@ -270,7 +282,7 @@ select '{0}'[Command],1[IsActive],getdate()[CreateDate],getdate()[UpdateDate],0 
         /// Builds a T-SQL batch that adds a missing column, or drops and re-adds a column whose
         /// type or default differs, but only while the table has no rows.
         /// </summary>
-        static string GetStr(string TblName, string ColName, string TypeNameEf, string TypeLen, string Schema, string defaultvalue, bool nullable)
+        static string GetStr(string TblName, string ColName, string TypeNameEf, string TypeLen, string Schema, string defaultvalue, bool nullable, string concurrency = "")
         {
             try
             {
@@ -289,7 +301,11 @@ select '{0}'[Command],1[IsActive],getdate()[CreateDate],getdate()[UpdateDate],0 
                             defaultvalue = "0";
                         break;
                     case "Binary":
-                        TypeNameSql = "Timestamp";
+                        // Only a concurrency token (ConcurrencyMode Fixed) is a row version; other
+                        // binary data is varbinary(max).
+                        TypeNameSql = concurrency == "Fixed" ? "Timestamp" : "varbinary";
+                        if (TypeNameSql == "varbinary")
+                            TypeLenStr = " (max) ";
                         break;
                     case "Time":
                         TypeNameSql = "Time";
@@ -299,6 +315,8 @@ select '{0}'[Command],1[IsActive],getdate()[CreateDate],getdate()[UpdateDate],0 
                         break;
                     case "Char":
                         TypeNameSql = "Char";
+                        if (defaultvalue.Length > 0)
+                            defaultvalue = "'" + defaultvalue.Replace("'", "''") + "'";
                         break;
                     case "DBNull":
                         TypeNameSql = "";
@@ -342,13 +360,16 @@ select '{0}'[Command],1[IsActive],getdate()[CreateDate],getdate()[UpdateDate],0 
                         TypeNameSql = "bit";
                         break;
                     case "Single":
-                        TypeNameSql = "bit";
+                        TypeNameSql = "real";
                         break;
                     case "String":
                         TypeNameSql = "varchar";
                         // Lengths above 4000 are capped at 4000; a non-numeric length, such as
                         // "Max", makes int.Parse throw and the method return "".
                         TypeLenStr = " (" + (int.Parse(TypeLen) > 4000 ? "4000" : TypeLen) + ") Collate Arabic_CI_AS ";
+                        // A text default is written as a quoted literal.
+                        if (defaultvalue.Length > 0)
+                            defaultvalue = "'" + defaultvalue.Replace("'", "''") + "'";
                         break;
                     case "UInt16":
                         TypeNameSql = "";
@@ -405,7 +426,7 @@ select 0
                     Schema,//4
                     defaultvalue.Length > 0 ? "  DEFAULT (" + GetDefValue(defaultvalue) + ")" : "",//5
                     TypeNameSql,//6
-                    GetDefValue(defaultvalue),//7
+                    GetDefValue(defaultvalue).Replace("'", "''"),//7
                     nullable ? " NULL " : " NOT NULL "//8
 
 
@@ -425,7 +446,7 @@ select 0
 
         /// <summary>
         /// Turns the model's boolean defaults into SQL bit literals; every other value is passed
-        /// through as written.
+        /// through as written (text defaults arrive already quoted from GetStr).
         /// </summary>
         static string GetDefValue(string defaultvalue)
         {

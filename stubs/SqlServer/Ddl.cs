@@ -186,7 +186,12 @@ static class Ddl
         }
         t.Expect("TABLE");
         bool ifExists = t.Accept("IF") && t.Accept("EXISTS");
-        do session.Run("DROP TABLE " + (ifExists ? "IF EXISTS " : "") + t.ReadTable()); while (t.Accept(","));
+        do
+        {
+            string table = t.ReadTable();
+            session.Run("DROP TABLE " + (ifExists ? "IF EXISTS " : "") + table);
+            session.Run("DELETE FROM __foreign_keys WHERE parent = '" + table.Trim('"').Replace("'", "''") + "'");
+        } while (t.Accept(","));
     }
 
     public static void Alter(Session session, Translator t)
@@ -196,6 +201,26 @@ static class Ddl
         string table = t.ReadTable();
         if (t.Accept("ADD"))
         {
+            if (t.Accept("CONSTRAINT"))
+            {
+                // SQLite adds no constraint to an existing table: a foreign key is recorded for
+                // sys.foreign_keys and, as in CREATE TABLE, not enforced.
+                string name = t.Next().Text;
+                t.Expect("FOREIGN");
+                t.Expect("KEY");
+                ColumnList(t);
+                t.Expect("REFERENCES");
+                string referenced = t.ReadTable();
+                while (!t.AtEnd && !t.Peek().IsSymbol(";") && !Statement.StartsStatement(t.Peek())) t.Next();
+                using (SqliteCommand command = session.Command("INSERT INTO __foreign_keys (name, parent, referenced) VALUES (@n, @p, @r)"))
+                {
+                    command.Parameters.AddWithValue("@n", name);
+                    command.Parameters.AddWithValue("@p", table.Trim('"'));
+                    command.Parameters.AddWithValue("@r", referenced.Trim('"'));
+                    command.ExecuteNonQuery();
+                }
+                return;
+            }
             do
             {
                 string name = t.Next().Text;
@@ -230,6 +255,7 @@ static class Catalog
     {
         session.Run(@"CREATE TABLE IF NOT EXISTS __functions (name TEXT PRIMARY KEY COLLATE NOCASE, params TEXT, body TEXT);
 CREATE TABLE IF NOT EXISTS __schemas (schema_id INTEGER PRIMARY KEY, name TEXT UNIQUE COLLATE NOCASE);
+CREATE TABLE IF NOT EXISTS __foreign_keys (name TEXT PRIMARY KEY COLLATE NOCASE, parent TEXT COLLATE NOCASE, referenced TEXT COLLATE NOCASE);
 INSERT OR IGNORE INTO __schemas VALUES (1, 'dbo'), (3, 'INFORMATION_SCHEMA'), (4, 'sys');
 CREATE VIEW IF NOT EXISTS ""sys.schemas"" AS SELECT schema_id, name FROM __schemas;
 CREATE VIEW IF NOT EXISTS ""sys.objects"" AS
@@ -241,6 +267,9 @@ CREATE VIEW IF NOT EXISTS ""sys.objects"" AS
   SELECT 1000000 + f.rowid, substr(f.name, instr(f.name, '.') + 1), f.name,
          (SELECT s.schema_id FROM __schemas s WHERE s.name = substr(f.name, 1, instr(f.name, '.') - 1)), 'FN'
   FROM __functions f;
+CREATE VIEW IF NOT EXISTS ""sys.foreign_keys"" AS
+  SELECT f.name, p.object_id AS parent_object_id, r.object_id AS referenced_object_id
+  FROM __foreign_keys f JOIN ""sys.objects"" p ON p.name_full = f.parent JOIN ""sys.objects"" r ON r.name_full = f.referenced;
 CREATE VIEW IF NOT EXISTS ""sys.tables"" AS SELECT object_id, name, schema_id, type FROM ""sys.objects"" WHERE type = 'U';
 CREATE VIEW IF NOT EXISTS ""sys.columns"" AS
   SELECT o.object_id, p.name AS name, p.cid + 1 AS column_id, replace(p.type, '_max', '(max)') AS type_name, CASE p.""notnull"" WHEN 1 THEN 0 ELSE 1 END AS is_nullable

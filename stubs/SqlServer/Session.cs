@@ -719,6 +719,8 @@ class Statement
         }
         p.Next();
         bool ownsSelect = first.Is("INSERT"), ownsSet = first.Is("UPDATE"), ownsDrop = first.Is("ALTER");
+        // GRANT, DENY and REVOKE name their permissions (SELECT, INSERT, ...) before ON.
+        bool ownsPermissions = first.Is("GRANT") || first.Is("DENY") || first.Is("REVOKE");
         int depth = 0, cases = 0;
         while (!p.AtEnd)
         {
@@ -729,6 +731,7 @@ class Statement
             {
                 if (t.IsSymbol(";")) break;
                 if (t.Is("VALUES") || t.Is("DEFAULT")) ownsSelect = false;
+                if (t.Is("ON")) ownsPermissions = false;
                 if (t.Is("CASE")) cases++;
                 else if (t.Is("END") && cases > 0) { cases--; p.Next(); continue; }
                 else if (t.Is("ELSE") && cases > 0) { p.Next(); continue; }
@@ -738,7 +741,7 @@ class Statement
                     if (t.Is("SELECT") && (ownsSelect || IsAfterUnion(p))) { ownsSelect = false; }
                     else if (t.Is("SET") && ownsSet) ownsSet = false;
                     else if (t.Is("DROP") && ownsDrop) ownsDrop = false;
-                    else break;
+                    else if (!ownsPermissions) break;
                 }
             }
             p.Next();

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using VALBEZA.Framework.Security;
 using Xunit;
 
@@ -39,6 +41,31 @@ namespace VALBEZA.Tests
             Assert.Contains("res://*/Model.SmsSenderModel.csdl|res://*/Model.SmsSenderModel.ssdl|res://*/Model.SmsSenderModel.msl", ef);
             Assert.Contains("provider=System.Data.SqlClient", ef);
             Assert.Contains("password=Str0ng!Pass;;MultipleActiveResultSets=True", ef);
+        }
+
+        [Fact]
+        public void GlobalConfigServesAKeylessLookupAndThenTheDefaultConnection()
+        {
+            // a fresh domain whose assemblies sit beside VALBEZAGlobalConfig.exe.Config
+            string folder = Path.Combine(Path.GetTempPath(), "global-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            foreach (string file in Directory.GetFiles(bin, "*.dll"))
+                File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
+            File.Copy(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile, Path.Combine(folder, "VALBEZAGlobalConfig.exe.Config"));
+            AppDomain domain = AppDomain.CreateDomain("global", null, new AppDomainSetup { ApplicationBase = folder });
+            try
+            {
+                domain.DoCallBack(KeylessLookupThenDefault);
+                Assert.Equal(Plain + ";", domain.GetData("default"));
+            }
+            finally { AppDomain.Unload(domain); }
+        }
+
+        static void KeylessLookupThenDefault()
+        {
+            ConnectionManager.GetConnectionByName("SmsSender");
+            AppDomain.CurrentDomain.SetData("default", ConnectionManager.GetDefaultConnection());
         }
 
         [Fact]

@@ -44,6 +44,8 @@ namespace VALBEZA.Tests
 
             Assert.True(TableExists("CRM.Sms") && TableExists("CRM.SmsConfig") && TableExists("CRM.SmsReceive"));
             Assert.Equal(1, Convert.ToInt32(db.Sql("SELECT COUNT(*) FROM sys.columns WHERE object_id = OBJECT_ID('CRM.Sms') AND name = 'SendID'")));
+            // the foreign keys of the new tables are added too
+            Assert.Equal(2, Convert.ToInt32(db.Sql("SELECT COUNT(*) FROM sys.foreign_keys WHERE referenced_object_id = OBJECT_ID('CRM.SmsConfig')")));
             Assert.NotNull(db.Sql("SELECT SettingValue FROM tblSysSetting WHERE SettingKey = '" + Key + "'"));
             Assert.Equal("2026-01-02 03:04:05", db.Sql("SELECT SettingValue FROM tblSysSetting WHERE SettingKey = 'DLLDATE" + Key + "'"));
 

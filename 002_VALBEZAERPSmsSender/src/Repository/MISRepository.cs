@@ -75,7 +75,7 @@ namespace VALBEZA.ERP.SmsSender.Repository
             }
             catch(Exception ex)
             {
-                
+                throw;
             }
         }
 
@@ -307,7 +307,7 @@ namespace VALBEZA.ERP.SmsSender.Repository
             }
             catch (Exception ds)
             {
-                dt = new DataTable();
+                throw;
             }
             finally
             {

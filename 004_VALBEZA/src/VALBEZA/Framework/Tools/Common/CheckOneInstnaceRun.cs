@@ -33,7 +33,7 @@ namespace VALBEZA.Framework.Tools.Common
                 if (process.Id != current.Id)
                 {
                     //Make sure that the process is running from the exe file.
-                    if (Assembly.GetExecutingAssembly().Location.Replace("/", "\\") == current.MainModule.FileName)
+                    if (Assembly.GetExecutingAssembly().Location.Replace("/", "\\") == process.MainModule.FileName)
 
                     {
                         //Return the other process instance.

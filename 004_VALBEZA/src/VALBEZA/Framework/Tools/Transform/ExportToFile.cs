@@ -98,6 +98,7 @@ namespace VALBEZA.Framework.Tools.Transform
             output.WriteLine();
             for (int i = 0; i < dataGridView.Rows.Count; i++)
             {
+                if (dataGridView.Rows[i].IsNewRow) continue;
                 for (int j = 0; j < dataGridView.Columns.Count; j++)
                     output.Write(dataGridView.Rows[i].Cells[j].Value + separator);
                 output.WriteLine();

@@ -59,7 +59,7 @@ namespace VALBEZA.Framework.Tools.UI
                 }
             }
 
-            GridPriceFormater(currentDataGridview, columnIndexs);
+            GridPriceFormater(currentDataGridview, columnIndexs.Take(count).ToArray());
         }
 
         public static void ApplyCurrencyFormat(this DataGridView currentDataGridview, int columnIndex)

@@ -141,7 +141,7 @@ namespace VALBEZA.Framework.Tools.UI
                 var strFormat = String.Format(new CurrencyFormat(), "{0:FC}", addnum);
                 // The fraction is reattached as typed, with signs stripped, so grouping never
                 // touches it.
-                if (pindex > 0)
+                if (pindex >= 0)
 
                     txt.Text = strFormat + txt.Text.Substring(pindex, txt.Text.Length - pindex).Replace("..", ".").Replace("+", "").Replace("-", "");
                 else
@@ -212,6 +212,7 @@ namespace VALBEZA.Framework.Tools.UI
                     TextBoxEval evl = new TextBoxEval();
                     evl.ShowDialog();
                     txt.Text = evl.Result;
+                    evl.Dispose();
                     e.Handled = true;
                     return;
                 }
