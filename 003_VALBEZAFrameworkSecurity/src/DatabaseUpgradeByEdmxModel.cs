@@ -96,8 +96,8 @@ namespace VALBEZA.Framework.Security
                                 if (IsTblExists == "0")
                                 {
                                     if (!ExecuteNonQuery(tblName)) failedCommands.Add(tblName);
-                                    if (cn.Trim().Length > 0)
-                                        if (!ExecuteNonQuery("grant select,insert,update,delete on " + cn + " to valbeza_sys")) failedCommands.Add("grant on " + cn);
+                                    if (cn.Trim().Length > 0 && !ExecuteNonQuery("grant select,insert,update,delete on " + cn + " to valbeza_sys"))
+                                        failedCommands.Add("grant on " + cn);
                                     createdTables.Add(cn);
                                 }
                                 else if (createdTables.Contains(cn))
@@ -282,7 +282,7 @@ select '{0}'[Command],1[IsActive],getdate()[CreateDate],getdate()[UpdateDate],0 
         /// Builds a T-SQL batch that adds a missing column, or drops and re-adds a column whose
         /// type or default differs, but only while the table has no rows.
         /// </summary>
-        static string GetStr(string TblName, string ColName, string TypeNameEf, string TypeLen, string Schema, string defaultvalue, bool nullable, string concurrency = "")
+        static string GetStr(string TblName, string ColName, string TypeNameEf, string TypeLen, string Schema, string defaultvalue, bool nullable, string concurrency)
         {
             try
             {

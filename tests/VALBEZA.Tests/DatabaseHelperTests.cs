@@ -59,7 +59,7 @@ namespace VALBEZA.Tests
             Assert.Equal("2", withParameters.Rows[0][0]);
             // the same parameter list serves another Fill and FillSchema
             Assert.Equal("2", BaseRepository.Fill("SELECT SettingValue FROM tblSysSetting WHERE SettingKey = @key", keyB).Rows[0][0]);
-            BaseRepository.FillSchema("SELECT SettingValue FROM tblSysSetting WHERE SettingKey = @key", keyB, out DataTable keyTable, out DataTable keySchema);
+            BaseRepository.FillSchema("SELECT SettingValue FROM tblSysSetting WHERE SettingKey = @key", keyB, out _, out _);
             Assert.Equal("2", BaseRepository.Fill("SELECT SettingValue FROM tblSysSetting WHERE SettingKey = @key", keyB).Rows[0][0]);
 
             DataSet set = BaseRepository.FillDataSet("SELECT SettingKey FROM tblSysSetting SELECT COUNT(*) AS Total FROM tblSysSetting", "Keys", "Count");
