@@ -42,7 +42,7 @@ static class Harness
             this.db = db;
             folder = Path.Combine(db.Server.Folder, "mis-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            string library = Path.Combine(StandIn.Root, "002_VALBEZAERPSmsSender", "src", "bin", "Debug", "net48");
+            string library = Path.Combine(StandIn.Root, "VALBEZA.ERP.SmsSender", "bin", "Debug", "net48");
             foreach (string file in Directory.GetFiles(library, "*.dll"))
                 File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
             var parameters = new CompilerParameters(new[] { "System.dll", "System.Data.dll", "System.Xml.dll", "System.Configuration.dll", Path.Combine(folder, "VALBEZA.ERP.SmsSender.dll"), Path.Combine(folder, "EntityFramework.dll") })

@@ -23,7 +23,7 @@ namespace VALBEZA.Tests
             this.db = db;
             this.gateway = gateway;
             folder = Path.Combine(db.Server.Folder, "program-" + Guid.NewGuid().ToString("N"));
-            string build = Path.Combine(StandIn.Root, "001_VALBEZAERPSmsSender", "src", "bin", "Debug", "net48");
+            string build = Path.Combine(StandIn.Root, "VALBEZA.ERP.SmsSender.Service", "bin", "Debug", "net48");
             Directory.CreateDirectory(folder);
             foreach (string file in Directory.GetFiles(build))
                 File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));

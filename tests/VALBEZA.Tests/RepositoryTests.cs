@@ -25,7 +25,7 @@ namespace VALBEZA.Tests
         public readonly StandIn Server;
         public readonly string ConnectionString;
 
-        public DatabaseFixture() : this(Path.Combine(StandIn.Root, "002_VALBEZAERPSmsSender", "src", "Model", "SmsSenderSchema.sql"))
+        public DatabaseFixture() : this(Path.Combine(StandIn.Root, "VALBEZA.ERP.SmsSender", "Model", "SmsSenderSchema.sql"))
         {
         }
 
