@@ -20,10 +20,10 @@ namespace VALBEZA.ERP.SmsSender
         public string SenderNumber { get; set; }
         public AsanakSms(string username, string password, string senderNumber = "", string url = "")
         {
-            ((IAccount)this).Username = username;
-            ((IAccount)this).Password = password;
-            ((IAccount)this).SenderNumber = senderNumber;
-            ((IAccount)this).Url = url;
+            Username = username;
+            Password = password;
+            SenderNumber = senderNumber;
+            Url = url;
 
         }
         Task<GetCreditResult> IAccount.GetCredit()
@@ -41,7 +41,7 @@ namespace VALBEZA.ERP.SmsSender
             try
             {
                 var client = new HttpClient();
-                var request = new HttpRequestMessage(HttpMethod.Post, ((IAccount)this).Url);
+                var request = new HttpRequestMessage(HttpMethod.Post, Url);
                 request.Headers.Add("Accept", "application/json");
                 var content = new MultipartFormDataContent();
                 content.Add(new StringContent(Username), "username");

@@ -15,10 +15,10 @@ namespace VALBEZA.ERP.SmsSender
         public string SenderNumber { get; set; }
         public FarazSMS(string username, string password, string senderNumber = "", string url = "http://ippanel.com/services.jspd")
         {
-            ((IAccount)this).Username = username;
-            ((IAccount)this).Password = password;
-            ((IAccount)this).SenderNumber = senderNumber;
-            ((IAccount)this).Url = url;
+            Username = username;
+            Password = password;
+            SenderNumber = senderNumber;
+            Url = url;
 
         }
         Task<GetCreditResult> IAccount.GetCredit()

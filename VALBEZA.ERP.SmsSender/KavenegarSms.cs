@@ -14,10 +14,10 @@ namespace VALBEZA.ERP.SmsSender
         public string SenderNumber { get; set; }
         public KavenegarSms(string username, string password, string senderNumber = "", string url = "https://api.kavenegar.com/v1/APIKEY/sms/send.json?receptor=RECIEVER_NUMBER&sender=SENDER_NUMBER&message=TEXT")
         {
-            ((IAccount)this).Username = username;
-            ((IAccount)this).Password = password;
-            ((IAccount)this).SenderNumber = senderNumber;
-            ((IAccount)this).Url = url;
+            Username = username;
+            Password = password;
+            SenderNumber = senderNumber;
+            Url = url;
         }
         Task<GetCreditResult> IAccount.GetCredit()
         {
@@ -33,7 +33,7 @@ namespace VALBEZA.ERP.SmsSender
             SendMessageResult result = new SendMessageResult();
             try
             {
-                string url = ((IAccount)this).Url.Replace("APIKEY", Uri.EscapeDataString(((IAccount)this).Password ?? "")).Replace("RECIEVER_NUMBER", Uri.EscapeDataString(toNumber ?? "")).Replace("SENDER_NUMBER", Uri.EscapeDataString(((IAccount)this).SenderNumber ?? "")).Replace("TEXT", Uri.EscapeDataString(messageText ?? ""));
+                string url = Url.Replace("APIKEY", Uri.EscapeDataString(Password ?? "")).Replace("RECIEVER_NUMBER", Uri.EscapeDataString(toNumber ?? "")).Replace("SENDER_NUMBER", Uri.EscapeDataString(SenderNumber ?? "")).Replace("TEXT", Uri.EscapeDataString(messageText ?? ""));
                 RestClient client = new RestClient(url);
                 RestRequest request = new RestRequest(Method.POST);
                 request.AddHeader("content-type", "application/x-www-form-urlencoded");

@@ -15,10 +15,10 @@ namespace VALBEZA.ERP.SmsSender
         public string SenderNumber { get; set; }
         public NiazPardazSMS(string username, string password, string senderNumber = "", string url = "http://parsasms.com/webservice/v2.asmx")
         {
-            ((IAccount)this).Username = username;
-            ((IAccount)this).Password = password;
-            ((IAccount)this).SenderNumber = senderNumber;
-            ((IAccount)this).Url = url;
+            Username = username;
+            Password = password;
+            SenderNumber = senderNumber;
+            Url = url;
             client = new SendService();
           
         }

@@ -35,14 +35,8 @@ namespace VALBEZA.ERP.SmsSender
         public SmartWeb(string server, string port, string username, string password, int type = 2, int DLR = 1)
         {
             Server = server;
-            Username
-
-
-
-                = username;
-            Password
-
-                = password;
+            Username = username;
+            Password = password;
             Port = port;
             this.type = type;
             this.DLR = DLR;
@@ -197,8 +191,6 @@ namespace VALBEZA.ERP.SmsSender
 
         Task<MessageStatus> IAccount.GetMessageStatus(long messageID)
         {
-            string[] Reslt = new string[] { messageID.ToString() };
-
             throw new NotSupportedException();
         }
 

@@ -76,7 +76,7 @@ namespace VALBEZA.ERP.SmsSender
                 tmpresult.MessageId = (smsRes.Data?.MessageIds[0] == null?(long?)null:(long)smsRes.Data?.MessageIds[0]);
                 tmpresult.Status = smsRes.Status;
                 // Same rule as ErrorMessage: HasError is true for every Status except 1.
-                tmpresult.HasError = ((smsRes.Status == 1)?0:1)== 1;
+                tmpresult.HasError = smsRes.Status != 1;
             }
 			catch (Exception e)
 			{
@@ -116,7 +116,7 @@ namespace VALBEZA.ERP.SmsSender
             // The template path returns a single MessageId rather than an array.
             tmpresult.MessageId = (smsRes.Data?.MessageId == null ? (long?)null : (long)smsRes.Data?.MessageId);
             tmpresult.Status = smsRes.Status;
-            tmpresult.HasError = ((smsRes.Status == 1) ? 0 : 1) == 1;
+            tmpresult.HasError = smsRes.Status != 1;
             return tmpresult;
         }
         /// <summary>
@@ -126,16 +126,7 @@ namespace VALBEZA.ERP.SmsSender
         public async Task<SendMessageResult[]> SendMessages(string[] toNumber, string messageText)
         {
             List<SendMessageResult> result = new List<SendMessageResult>();
-            var tmpmessage = new string[toNumber.Length];
-            var tmpsendnumber = new string[toNumber.Length];
-            for (var i = 0; i < toNumber.Length; i++)
-            {
-                tmpmessage[i] = messageText;
-                tmpsendnumber[i] = SenderNumber;
-
-            }
-
-            string[] res = new string[tmpmessage.Length];
+            string[] res = new string[toNumber.Length];
             foreach (var item in res)
             {
                 SendMessageResult tmpresult = new SendMessageResult();
@@ -289,7 +280,7 @@ namespace VALBEZA.ERP.SmsSender
                 result.Add(tmpresult);
             }
 
-            return result.Select(t => t).ToArray();
+            return result.ToArray();
         }
 
         /// <summary>
@@ -316,7 +307,7 @@ namespace VALBEZA.ERP.SmsSender
                 return null;
             }
 
-            return result.Select(t => t).ToArray();
+            return result.ToArray();
         }
 
 
@@ -326,9 +317,6 @@ namespace VALBEZA.ERP.SmsSender
         /// </summary>
         public async Task<MessageStatus> GetMessageStatus(long messageID)
         {
-            string[] arr = new string[] { messageID.ToString() };
-            string[] res = new string[0];
-
             return new MessageStatus()
             {
                 HasError = false,
@@ -351,11 +339,11 @@ namespace VALBEZA.ERP.SmsSender
                 result.Add(new MessageStatus()
                 {
                     HasError = false,
-                    Status = int.Parse(item.ToString()),
+                    Status = item,
                 });
             }
 
-            return result.Select(t => t).ToArray();
+            return result.ToArray();
         }
     }
 }

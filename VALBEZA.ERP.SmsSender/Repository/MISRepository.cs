@@ -28,11 +28,11 @@ namespace VALBEZA.ERP.SmsSender.Repository
         {
             try
             {
-                String cONNECTIONTEMP = (config.AppSettings.Settings["SelectedConnection"] != null && config.AppSettings.Settings["SelectedConnection"].Value.Trim() != String.Empty
+                String selectedConnection = (config.AppSettings.Settings["SelectedConnection"] != null && config.AppSettings.Settings["SelectedConnection"].Value.Trim() != String.Empty
                ? config.ConnectionStrings.ConnectionStrings[config.AppSettings.Settings["SelectedConnection"].Value].ToString()
                : config.ConnectionStrings.ConnectionStrings[1].ToString());
 
-                ConnectionString = DecryptBase64ConnectionString(cONNECTIONTEMP, "");
+                ConnectionString = DecryptBase64ConnectionString(selectedConnection, "");
             }
             catch (Exception)
             {
@@ -41,11 +41,11 @@ namespace VALBEZA.ERP.SmsSender.Repository
 
         public string DecryptBase64ConnectionString(string connectionString, string password)
         {
-            string[] splitedCNSTRING = connectionString.Split(';');
-            string USERID = Cipher.DecryptBase64(GetUserId(splitedCNSTRING), password);
-            string PASSWORD = Cipher.DecryptBase64(GetPassword(splitedCNSTRING), password);
+            string[] connectionStringParts = connectionString.Split(';');
+            string userId = Cipher.DecryptBase64(GetUserId(connectionStringParts), password);
+            string userPassword = Cipher.DecryptBase64(GetPassword(connectionStringParts), password);
 
-            return string.Format("{0};{1};user id={2};password={3};", splitedCNSTRING[0], splitedCNSTRING[1], USERID, PASSWORD);
+            return string.Format("{0};{1};user id={2};password={3};", connectionStringParts[0], connectionStringParts[1], userId, userPassword);
             
         }
 
@@ -79,12 +79,11 @@ namespace VALBEZA.ERP.SmsSender.Repository
             }
         }
 
-        DataTable RunCommand(string sqlsrt, params SqlParameter[] parameters)
+        DataTable RunCommand(string query, params SqlParameter[] parameters)
         {
             try
             {
-                SqlCommand command = new SqlCommand(sqlsrt);
-                SqlDataAdapter da = new SqlDataAdapter(sqlsrt, ConnectionString);
+                SqlDataAdapter da = new SqlDataAdapter(query, ConnectionString);
                 da.SelectCommand.Parameters.AddRange(parameters);
                 DataTable dt = new DataTable();
 
@@ -251,14 +250,14 @@ namespace VALBEZA.ERP.SmsSender.Repository
 
         }
 
-        private void SaveLog(Exception ex, string sqlsrt)
+        private void SaveLog(Exception ex, string query)
         {
-            String Messeg="";
+            String message="";
             if (!ex.Message.ToLower().StartsWith("smssender"))
-                Messeg = ex.Message + "\r\n" + sqlsrt + "\r\n";
+                message = ex.Message + "\r\n" + query + "\r\n";
 
-            Messeg = ex.Message + "\r\n" + sqlsrt + "\r\n";
-            WriteLog(Messeg);
+            message = ex.Message + "\r\n" + query + "\r\n";
+            WriteLog(message);
         }
 
         public static void WriteLog(string p)
@@ -272,14 +271,14 @@ namespace VALBEZA.ERP.SmsSender.Repository
             sr.Close();
         }
 
-        internal void UpdateSendId(long messageId, long? value, bool v)
+        internal void UpdateSendId(long messageId, long? sendId, bool success)
         {
-            int Sended = v?1:0;
+            int Sended = success?1:0;
             string query = @"update tblsms 
 	set sended=@Sended,SendDate=getdate(),SendID=@SendID 
 		where ID=@ID";
 
-            RunCommand(query, new SqlParameter("@Sended", Sended), new SqlParameter("@SendID", (object)value ?? DBNull.Value), new SqlParameter("@ID", messageId));
+            RunCommand(query, new SqlParameter("@Sended", Sended), new SqlParameter("@SendID", (object)sendId ?? DBNull.Value), new SqlParameter("@ID", messageId));
         }
 
         public SmsConfig GetAllConfigByOperatorId(string WsName)
