@@ -169,7 +169,7 @@ namespace VALBEZA.Framework.Security
 
             if (_connectionStrings == null)
             {
-                GetConnectionStringsFormConfig();
+                GetConnectionStringsFromConfig();
                 _connectionStrings = new System.Collections.Generic.Dictionary<string, string>();
                 foreach (System.Configuration.ConnectionStringSettings cnstr in _encryptConnectionStrings)
                 {
@@ -184,18 +184,16 @@ namespace VALBEZA.Framework.Security
                 }
             }
 
-            var filterdRow = _connectionStrings.Keys.Where(key => key.ToLower() == connectionName.ToLower());
-            if (!filterdRow.Any())
+            var matchingNames = _connectionStrings.Keys.Where(key => key.ToLower() == connectionName.ToLower());
+            if (!matchingNames.Any())
             {
                 throw new SecurityException(" پیدا نشد " + connectionName + " کانکشن مورد نظر با نام");
             }
 
-            var connstr = _connectionStrings[filterdRow.First()];
-
-            return connstr;
+            return _connectionStrings[matchingNames.First()];
         }
 
-        private static void GetConnectionStringsFormConfig()
+        private static void GetConnectionStringsFromConfig()
         {
             if (_encryptConnectionStrings == null)
             {
@@ -277,7 +275,7 @@ namespace VALBEZA.Framework.Security
         /// <returns>برای استفاده مدلهای دیتابیس Υ عکانکشن استرینگ و وConnectionName رشته کامل کانکشن</returns>
         public static string GetDefaultConnection(string securityPassword, string entityframeworkModel)
         {
-            GetConnectionStringsFormConfig();
+            GetConnectionStringsFromConfig();
 
 
             if (string.IsNullOrEmpty(_selectedConnection) || string.IsNullOrWhiteSpace(_selectedConnection))
@@ -292,7 +290,7 @@ namespace VALBEZA.Framework.Security
         /// <returns>رشته اتصال پیشفرض</returns>
         public static string GetDefaultConnection(string securityPassword = "")
         {
-            GetConnectionStringsFormConfig();
+            GetConnectionStringsFromConfig();
 
 
             if (string.IsNullOrEmpty(_selectedConnection) || string.IsNullOrWhiteSpace(_selectedConnection))
@@ -311,8 +309,7 @@ namespace VALBEZA.Framework.Security
         /// <returns>رشته اتصال به بانک</returns>
         public static string GetVALBEZAAdminConnection(string securityPassword = "")
         {
-            string connstr = GetConnectionByName("VALBEZAAdmin", securityPassword);
-            return connstr;
+            return GetConnectionByName("VALBEZAAdmin", securityPassword);
         }
 
         /// <summary>
@@ -332,11 +329,9 @@ namespace VALBEZA.Framework.Security
 
             var decryptedPASS = Cipher.DecryptBase64(pass, password);
 
-            string ret = string.Format("{0};{1};user id={2};password={3};",
+            return string.Format("{0};{1};user id={2};password={3};",
                 sqlconnstr[0], sqlconnstr[1], decryptedUID, decryptedPASS
                 );
-
-            return ret;
         }
 
         /// <summary>
@@ -356,10 +351,8 @@ namespace VALBEZA.Framework.Security
 
             var encryptedPASS = Cipher.EncryptBase64(pass, password);
 
-            string ret = string.Format("{0};{1};user id={2};password={3};",
+            return string.Format("{0};{1};user id={2};password={3};",
                 sqlconnstr[0], sqlconnstr[1], encryptedUID, encryptedPASS);
-
-            return ret;
         }
 
         public static int? HashedSecurityPassword
@@ -383,7 +376,7 @@ namespace VALBEZA.Framework.Security
 
                         _hashedSecurityPassword = Convert.ToInt32(localConfig.AppSettings.Settings["SecurityPassword"].Value ?? "");
 
-                        GetConnectionStringsFormConfig();
+                        GetConnectionStringsFromConfig();
                     }
                     else
                     {

@@ -48,7 +48,7 @@ namespace VALBEZA.Framework.Security
                 // changed hash can trigger the upgrade even when the script itself did not change.
                 libNewVersion = script.GetHashCode().ToString();
 
-                string libVersion = GetLatestModelVesrion(ProjectName + "." + context.DefaultContainerName);
+                string libVersion = GetLatestModelVersion(ProjectName + "." + context.DefaultContainerName);
                 // When no date is stored, GetDllDateTime returns ten years before now, so the
                 // first run always passes the date check.
                 DateTime libVersionDllTime = GetDllDateTime(ProjectName + "." + context.DefaultContainerName);
@@ -68,15 +68,15 @@ namespace VALBEZA.Framework.Security
                 {
                     try
                     {
-                        string tblName = sqlCommands[i];
+                        string sqlCommand = sqlCommands[i];
                         // Statements that mention schema_id are run as they are, without the table
                         // existence check below.
-                        if (tblName.Contains("schema_id"))
+                        if (sqlCommand.Contains("schema_id"))
                         {
-                            if (!ExecuteNonQuery(tblName)) failedCommands.Add(tblName);
+                            if (!ExecuteNonQuery(sqlCommand)) failedCommands.Add(sqlCommand);
                         }
                         else
-                            if (!tblName.Replace("\r\n", "").StartsWith("--"))
+                            if (!sqlCommand.Replace("\r\n", "").StartsWith("--"))
                         {
                             {
 
@@ -84,25 +84,25 @@ namespace VALBEZA.Framework.Security
                                 // parenthesis as the table name, e.g. "create table [dbo].[Orders]
                                 // (" gives "[dbo].[Orders]"; extra spaces or line breaks at the
                                 // start shift this word.
-                                string cn = tblName.Split('(')[0].Split(' ')[2];
-                                string IsTblExists = ExecuteScaler(@"IF  EXISTS (SELECT * FROM sys.objects WHERE object_id = OBJECT_ID(@name) AND type in (N'U'))
+                                string qualifiedName = sqlCommand.Split('(')[0].Split(' ')[2];
+                                string tableExists = ExecuteScalar(@"IF  EXISTS (SELECT * FROM sys.objects WHERE object_id = OBJECT_ID(@name) AND type in (N'U'))
                             select 1
                             else
-                            select 0", new SqlParameter("@name", cn));
+                            select 0", new SqlParameter("@name", qualifiedName));
                                 // A table is created and granted only when it does not exist yet;
                                 // existing tables are left to the column pass in
-                                // GetEntityTypeNames. The later statements on a table created
+                                // UpgradeColumns. The later statements on a table created
                                 // here, such as its foreign keys, run too.
-                                if (IsTblExists == "0")
+                                if (tableExists == "0")
                                 {
-                                    if (!ExecuteNonQuery(tblName)) failedCommands.Add(tblName);
-                                    if (cn.Trim().Length > 0 && !ExecuteNonQuery("grant select,insert,update,delete on " + cn + " to valbeza_sys"))
-                                        failedCommands.Add("grant on " + cn);
-                                    createdTables.Add(cn);
+                                    if (!ExecuteNonQuery(sqlCommand)) failedCommands.Add(sqlCommand);
+                                    if (qualifiedName.Trim().Length > 0 && !ExecuteNonQuery("grant select,insert,update,delete on " + qualifiedName + " to valbeza_sys"))
+                                        failedCommands.Add("grant on " + qualifiedName);
+                                    createdTables.Add(qualifiedName);
                                 }
-                                else if (createdTables.Contains(cn))
+                                else if (createdTables.Contains(qualifiedName))
                                 {
-                                    if (!ExecuteNonQuery(tblName)) failedCommands.Add(tblName);
+                                    if (!ExecuteNonQuery(sqlCommand)) failedCommands.Add(sqlCommand);
                                 }
                             }
 
@@ -116,7 +116,7 @@ namespace VALBEZA.Framework.Security
 
 
                 }
-                GetEntityTypeNames(context);
+                UpgradeColumns(context);
                 if (failedCommands.Count > 0)
                     throw new InvalidOperationException("Database upgrade failed on: " + string.Join(" ; ", failedCommands));
             }
@@ -128,7 +128,7 @@ namespace VALBEZA.Framework.Security
             // Version and date are saved only after the whole pass returns; an exception rethrown
             // above, or a statement of the pass that failed, leaves them unchanged, so the next
             // start tries again.
-            SetModelVesrion(ProjectName + "." + context.DefaultContainerName, libNewVersion);
+            SetModelVersion(ProjectName + "." + context.DefaultContainerName, libNewVersion);
             SetDllDateTime(ProjectName + "." + context.DefaultContainerName, dllDatetime.Value);
 
 
@@ -137,7 +137,7 @@ namespace VALBEZA.Framework.Security
         {
             try
             {
-                string dt = ExecuteScaler(@"select SettingValue from [tblSysSetting] where [SettingKey]=@key", new SqlParameter("@key", "DLLDATE" + ModelFullName));
+                string dt = ExecuteScalar(@"select SettingValue from [tblSysSetting] where [SettingKey]=@key", new SqlParameter("@key", "DLLDATE" + ModelFullName));
                 return Convert.ToDateTime(dt);
             }
             catch (Exception)
@@ -158,11 +158,11 @@ namespace VALBEZA.Framework.Security
                     , new SqlParameter("@value", dllDatetime.ToString("yyyy-MM-dd HH:mm:ss"))
             );
         }
-        static string GetLatestModelVesrion(string ModelFullName)
+        static string GetLatestModelVersion(string ModelFullName)
         {
-            return ExecuteScaler(@"select SettingValue from [tblSysSetting] where [SettingKey]=@key", new SqlParameter("@key", ModelFullName));
+            return ExecuteScalar(@"select SettingValue from [tblSysSetting] where [SettingKey]=@key", new SqlParameter("@key", ModelFullName));
         }
-        static void SetModelVesrion(string ModelFullName, string Version)
+        static void SetModelVersion(string ModelFullName, string Version)
         {
             ExecuteNonQuery(
                     @"if not exists (select SettingValue from [tblSysSetting] where [SettingKey]=@key)
@@ -172,14 +172,14 @@ namespace VALBEZA.Framework.Security
                     , new SqlParameter("@value", Version)
                     );
         }
-        static void GetEntityTypeNames(ObjectContext obj)
+        static void UpgradeColumns(ObjectContext context)
         {
 
-            string script = obj.CreateDatabaseScript();
-            EntityContainer c = obj.MetadataWorkspace.GetEntityContainer(obj.DefaultContainerName,
+            string script = context.CreateDatabaseScript();
+            EntityContainer container = context.MetadataWorkspace.GetEntityContainer(context.DefaultContainerName,
                                                     System.Data.Entity.Core.Metadata.Edm.DataSpace.CSpace);
-            IEnumerable<EntitySetBase> retVal = c.BaseEntitySets.Where(r => r.BuiltInTypeKind == BuiltInTypeKind.EntitySet);
-            foreach (EntitySetBase item in retVal)
+            IEnumerable<EntitySetBase> entitySets = container.BaseEntitySets.Where(r => r.BuiltInTypeKind == BuiltInTypeKind.EntitySet);
+            foreach (EntitySetBase item in entitySets)
             {
                 UpgradeDB(item, GetSchemaName(script, item.Name));
 
@@ -203,12 +203,12 @@ namespace VALBEZA.Framework.Security
                     string code = sqlCommands[i].Replace("\r\n", "");
                     if (!code.Contains("schema_id") && code.Length > 0 && !code.Replace("\r\n", "").StartsWith("--"))
                     {
-                        string cn = code.Split('(')[0].Split(' ')[2];
+                        string qualifiedName = code.Split('(')[0].Split(' ')[2];
 
                         // Compares the part after the first dot with the entity set name, ignoring
                         // case and brackets.
-                        if (cn.Split('.')[1].ToLower().Replace("[", "").Replace("]", "") == tblName.ToLower())
-                            schemaName = cn.Split('.')[0].Replace("[", "").Replace("]", "");
+                        if (qualifiedName.Split('.')[1].ToLower().Replace("[", "").Replace("]", "") == tblName.ToLower())
+                            schemaName = qualifiedName.Split('.')[0].Replace("[", "").Replace("]", "");
                     }
                 }
             }
@@ -230,31 +230,31 @@ namespace VALBEZA.Framework.Security
             foreach (var m in members.Where(t => t.BuiltInTypeKind == BuiltInTypeKind.EdmProperty))
             {
 
-                string c;
-                string m_TypeLen = "";
-                string s;
+                string columnName;
+                string typeLength = "";
+                string typeName;
                 string nullable = "";
                 string defaultValue = "";
                 string id = "";
                 string concurrency = "";
 
-                s = m.TypeUsage.EdmType.Name;
-                c = m.Name;
+                typeName = m.TypeUsage.EdmType.Name;
+                columnName = m.Name;
                 nullable = m.TypeUsage.Facets[0].Value == null ? "" : m.TypeUsage.Facets[0].Value.ToString();
                 if (m.TypeUsage.Facets.Count > 1)
                     defaultValue = m.TypeUsage.Facets[1].Value == null ? "" : m.TypeUsage.Facets[1].Value.ToString();
                 if (m.TypeUsage.Facets.Count > 2)
-                    m_TypeLen = m.TypeUsage.Facets[2].Value == null ? "" : m.TypeUsage.Facets[2].Value.ToString();
+                    typeLength = m.TypeUsage.Facets[2].Value == null ? "" : m.TypeUsage.Facets[2].Value.ToString();
                 if (m.TypeUsage.Facets.Count > 3)
                     id = m.TypeUsage.Facets[3].Value == null ? "" : m.TypeUsage.Facets[3].Value.ToString();
                 if (m.TypeUsage.Facets.Count > 4)
                     concurrency = m.TypeUsage.Facets[4].Value == null ? "" : m.TypeUsage.Facets[4].Value.ToString();
                 // Convert.ToBoolean throws when the nullable facet is empty, which ends the loop
                 // for the remaining columns of this set.
-                string str = GetStr(TblName, c, s, m_TypeLen, schemaName, defaultValue, Convert.ToBoolean(nullable), concurrency);
+                string script = GetColumnScript(TblName, columnName, typeName, typeLength, schemaName, defaultValue, Convert.ToBoolean(nullable), concurrency);
                 // The script prints 1 only when it added or re-created a column.
-                if (ExecuteScaler(str) == "1")
-                    SaveInTransferCommands(str);
+                if (ExecuteScalar(script) == "1")
+                    SaveInTransferCommands(script);
             }
         }
         static void SaveInTransferCommands(string strCommand)
@@ -282,7 +282,7 @@ select '{0}'[Command],1[IsActive],getdate()[CreateDate],getdate()[UpdateDate],0 
         /// Builds a T-SQL batch that adds a missing column, or drops and re-adds a column whose
         /// type or default differs, but only while the table has no rows.
         /// </summary>
-        static string GetStr(string TblName, string ColName, string TypeNameEf, string TypeLen, string Schema, string defaultvalue, bool nullable, string concurrency)
+        static string GetColumnScript(string TblName, string ColName, string TypeNameEf, string TypeLen, string Schema, string defaultvalue, bool nullable, string concurrency)
         {
             try
             {
@@ -388,7 +388,7 @@ select '{0}'[Command],1[IsActive],getdate()[CreateDate],getdate()[UpdateDate],0 
                         return "";
                 }
                 // Types mapped to no SQL type are logged and skipped with an empty script, which
-                // ExecuteScaler turns into "".
+                // ExecuteScalar turns into "".
                 if (TypeNameSql == "")
                 {
                     SaveInLogFile("Invalid TypeName Ef2: " + TypeNameEf, "", "TypeError");
@@ -397,7 +397,7 @@ select '{0}'[Command],1[IsActive],getdate()[CreateDate],getdate()[UpdateDate],0 
 
 
 
-                string str1 = string.Format(
+                return string.Format(
                     @"
              declare @schema_id int 
             select @schema_id = schema_id(N'{4}') 
@@ -432,8 +432,6 @@ select 0
 
 
                     );
-
-                return str1;
             }
             catch (Exception)
             {
@@ -446,7 +444,7 @@ select 0
 
         /// <summary>
         /// Turns the model's boolean defaults into SQL bit literals; every other value is passed
-        /// through as written (text defaults arrive already quoted from GetStr).
+        /// through as written (text defaults arrive already quoted from GetColumnScript).
         /// </summary>
         static string GetDefValue(string defaultvalue)
         {
@@ -463,14 +461,12 @@ select 0
         }
         public static string GetConnectionString()
         {
-            string strConnectionString = ConnectionManager.GetConnectionByName("VALBEZAAdmin", ConnectionManager._MagicKeyPass);
-
-            return strConnectionString;
+            return ConnectionManager.GetConnectionByName("VALBEZAAdmin", ConnectionManager._MagicKeyPass);
         }
-        static internal bool ExecuteNonQuery(string p, params SqlParameter[] parameters)
+        static internal bool ExecuteNonQuery(string command, params SqlParameter[] parameters)
         {
 
-            SqlConnection conection;
+            SqlConnection connection;
             try
             {
                 // The admin connection string is read once and cached for later calls.
@@ -478,21 +474,21 @@ select 0
                     adminConn = GetConnectionString();
 
 
-                conection = new SqlConnection(adminConn);
+                connection = new SqlConnection(adminConn);
                 // An empty command returns false without opening the connection.
-                if (p.Length == 0)
+                if (command.Length == 0)
                 {
                     return false;
 
 
                 }
-                comm = new SqlCommand(p, conection);
+                comm = new SqlCommand(command, connection);
                 if (parameters != null)
                     comm.Parameters.AddRange(parameters);
                 try
                 {
                     comm.Connection.Open();
-                    int i = comm.ExecuteNonQuery();
+                    comm.ExecuteNonQuery();
 
                     return true;
                 }
@@ -500,7 +496,7 @@ select 0
                 {
                     // A failed statement is written to the ErrorScript log and reported as false
                     // instead of being thrown.
-                    SaveInLogFile(p, "", "ErrorScript");
+                    SaveInLogFile(command, "", "ErrorScript");
 
                 }
                 finally
@@ -516,24 +512,24 @@ select 0
             return false;
 
         }
-        static internal string ExecuteScaler(string p, params SqlParameter[] parameters)
+        static internal string ExecuteScalar(string command, params SqlParameter[] parameters)
         {
             if (adminConn == "")
                 adminConn = GetConnectionString();
 
-            SqlConnection conection = new SqlConnection(adminConn);
-            if (p.Length == 0)
+            SqlConnection connection = new SqlConnection(adminConn);
+            if (command.Length == 0)
             { return ""; }
-            comm = new SqlCommand(p, conection);
+            comm = new SqlCommand(command, connection);
             if (parameters != null)
                 comm.Parameters.AddRange(parameters);
             try
             {
                 comm.Connection.Open();
-                object i = comm.ExecuteScalar();
+                object result = comm.ExecuteScalar();
                 // A null result makes ToString throw, so "no row" comes back as "" through the
                 // catch.
-                return i.ToString();
+                return result.ToString();
 
             }
             catch (Exception)
