@@ -10,7 +10,7 @@ namespace VALBEZA.Framework.Tools.Common
         /// <summary>
         /// Show command that restores a minimized window to its normal size and position.
         /// </summary>
-        private const int WsShownormal = 1;
+        private const int SwShowNormal = 1;
 
         [DllImport("User32.dll")]
         private static extern bool ShowWindowAsync(IntPtr hWnd, int cmdShow);
@@ -50,7 +50,7 @@ namespace VALBEZA.Framework.Tools.Common
         /// </summary>
         public static void HandleRunningInstance(Process instance)
         {
-            ShowWindowAsync(instance.MainWindowHandle, WsShownormal);
+            ShowWindowAsync(instance.MainWindowHandle, SwShowNormal);
             SetForegroundWindow(instance.MainWindowHandle);
         }
     }

@@ -53,7 +53,6 @@ namespace VALBEZA.Framework.Tools.Transform
                     return default(T);
 
                 var xmlSerializer = new XmlSerializer(typeof(T));
-                var settings = new XmlReaderSettings();
                 using (var textReader = new StringReader(xml))
                 {
                     using (var xmlReader = new XmlTextReader(textReader))

@@ -97,7 +97,7 @@ namespace VALBEZA.Framework.Tools.UI
                 /// چک می شود که متن فعلی حاوی مانیفست یا نه 
                 /// 
 
-                bool contain_ManifestMinus = txt.StartsWith("+") || txt.StartsWith("-");
+                bool hasSign = txt.StartsWith("+") || txt.StartsWith("-");
 
 
 
@@ -112,7 +112,7 @@ namespace VALBEZA.Framework.Tools.UI
                     #endregion
 
                 }
-                else if (contain_ManifestMinus)
+                else if (hasSign)
                 {
                     #region  داشتن علامت قبلی
 

@@ -20,9 +20,7 @@ namespace VALBEZA.Framework.Tools.UI
             {
                 // Every change puts the caret at the end, so typing appends even after the text is
                 // rewritten.
-                int selinex = txt.Text.Length;
-
-                txt.SelectionStart = selinex;
+                txt.SelectionStart = txt.Text.Length;
 
             };
             txt.Leave += delegate
@@ -126,19 +124,17 @@ namespace VALBEZA.Framework.Tools.UI
 
                 int pindex = txt.Text.IndexOf('.');
 
-                string main = txt.Text;
-
                 // Only the part before the first dot is regrouped. Existing commas are removed
                 // first so they are not counted twice.
-                string addnum = pindex < 0 ? txt.Text : main.Substring(0, pindex);
-                addnum = addnum.Replace(",", "");
+                string integerPart = pindex < 0 ? txt.Text : txt.Text.Substring(0, pindex);
+                integerPart = integerPart.Replace(",", "");
 
 
-                if (txt.Text.Contains("+") && !addnum.Contains("+"))
-                    addnum += "+";
-                else if (txt.Text.Contains("-") && !addnum.Contains("-"))
-                    addnum += "-";
-                var strFormat = String.Format(new CurrencyFormat(), "{0:FC}", addnum);
+                if (txt.Text.Contains("+") && !integerPart.Contains("+"))
+                    integerPart += "+";
+                else if (txt.Text.Contains("-") && !integerPart.Contains("-"))
+                    integerPart += "-";
+                var strFormat = String.Format(new CurrencyFormat(), "{0:FC}", integerPart);
                 // The fraction is reattached as typed, with signs stripped, so grouping never
                 // touches it.
                 if (pindex >= 0)
@@ -186,13 +182,13 @@ namespace VALBEZA.Framework.Tools.UI
                 var dotIndex = txt.Text.IndexOf(".0");
                 if (dotIndex < 0)
                     return;
-                int dotCount = 0;
+                int nonZeroCount = 0;
                 for (int x = dotIndex + 1; x < txt.Text.Length; x++)
                 {
                     if (txt.Text[x] != '0')
-                        dotCount++;
+                        nonZeroCount++;
                 }
-                if (dotCount == 0)
+                if (nonZeroCount == 0)
                 {
                     txt.Text = txt.Text.Substring(0, dotIndex);
                 }
@@ -339,7 +335,7 @@ namespace VALBEZA.Framework.Tools.UI
                 /// چک می شود که متن فعلی حاوی مانیفست یا نه 
                 /// 
 
-                bool contain_ManifestMinus = txt.StartsWith("+") || txt.StartsWith("-");
+                bool hasSign = txt.StartsWith("+") || txt.StartsWith("-");
 
 
 
@@ -352,7 +348,7 @@ namespace VALBEZA.Framework.Tools.UI
                     #endregion
 
                 }
-                else if (contain_ManifestMinus)
+                else if (hasSign)
                 {
                     #region  داشتن علامت قبلی
 
@@ -492,8 +488,8 @@ namespace VALBEZA.Framework.Tools.UI
                 case Keys.End:
                 case Keys.Home:
                 default:
-                    var validKey = false;
-                    var IsCopyOver = false;
+                    var rejectedKey = false;
+                    var isNumPadKey = false;
 
                     bool ctrlalt = (e.Control || e.Alt) || e.Shift;
 
@@ -516,21 +512,21 @@ namespace VALBEZA.Framework.Tools.UI
                                 || e.KeyCode == Keys.Add
                                 )
                             {
-                                IsCopyOver = true;
+                                isNumPadKey = true;
                             }
                         }
 
-                        if (!IsCopyOver)
+                        if (!isNumPadKey)
                         {
                             // The key code is read as a character. Letters, symbols, whitespace
                             // and punctuation are suppressed, while top-row digit codes map to '0'
                             // through '9' and pass.
                             char value = (char)(int)e.KeyCode;
 
-                            validKey = char.IsLetter(value) || char.IsSymbol(value) || char.IsWhiteSpace(value) || char.IsPunctuation(value);
+                            rejectedKey = char.IsLetter(value) || char.IsSymbol(value) || char.IsWhiteSpace(value) || char.IsPunctuation(value);
 
                         }
-                        if (!(ctrlalt) && validKey)
+                        if (!(ctrlalt) && rejectedKey)
                             e.SuppressKeyPress = true;
 
 

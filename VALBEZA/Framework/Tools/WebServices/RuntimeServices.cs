@@ -37,20 +37,20 @@ namespace VALBEZA.Framework.Tools.WebServices
                 importer.Style = ServiceDescriptionImportStyle.Client;
                 importer.CodeGenerationOptions = CodeGenerationOptions.GenerateProperties;
                 // The namespace has no name, so the generated types have no namespace prefix.
-                var nmspace = new CodeNamespace();
+                var codeNamespace = new CodeNamespace();
                 
-                var scd2 = new CodeCompileUnit();
-                scd2.Namespaces.Add(nmspace);
+                var compileUnit = new CodeCompileUnit();
+                compileUnit.Namespaces.Add(codeNamespace);
                 
-                ServiceDescriptionImportWarnings warnings = importer.Import(nmspace, scd2);
+                ServiceDescriptionImportWarnings warnings = importer.Import(codeNamespace, compileUnit);
 
                 // Any import warning means no assembly is compiled and the method throws.
                 if (warnings == 0)
                 {
                     var provider = CodeDomProvider.CreateProvider("CSharp");
                     string[] assemblyReferences = new string[] { @"System.Web.Services.dll", @"System.Xml.dll" };
-                    var parms = new CompilerParameters(assemblyReferences);
-                    var results = provider.CompileAssemblyFromDom(parms, scd2);
+                    var compilerParameters = new CompilerParameters(assemblyReferences);
+                    var results = provider.CompileAssemblyFromDom(compilerParameters, compileUnit);
 
                     foreach (CompilerError item in results.Errors)
                     {
@@ -68,8 +68,7 @@ namespace VALBEZA.Framework.Tools.WebServices
 
                     // The simple name works as the full type name only because the generated
                     // namespace is unnamed.
-                    object instance = results.CompiledAssembly.CreateInstance(service.Name);
-                    return instance;
+                    return results.CompiledAssembly.CreateInstance(service.Name);
                 }
                 throw new InvalidOperationException("The service description at " + url + " gave import warnings: " + warnings);
             }
@@ -129,9 +128,7 @@ namespace VALBEZA.Framework.Tools.WebServices
                 MethodInfo[] methods = type.GetMethods();
                 // Keeps only members carrying SoapDocumentMethodAttribute, which leaves out
                 // members inherited from the protocol base classes.
-                MethodInfo[] res = methods.Where(o => o.GetCustomAttributes(true).OfType<SoapDocumentMethodAttribute>().Any()).ToArray();
-
-                return res;
+                return methods.Where(o => o.GetCustomAttributes(true).OfType<SoapDocumentMethodAttribute>().Any()).ToArray();
             }
             catch
             {
@@ -208,7 +205,6 @@ namespace VALBEZA.Framework.Tools.WebServices
                             object currElementItem = arrResultItems.GetValue(i);
                             DataRow row = dtAllCols.NewRow();
 
-                            List<object> addedRowData = new List<object>();
                             foreach (PropertyInfo propertyInfo in properties)
                             {
                                 // A null property value is stored as DBNull.
@@ -224,13 +220,13 @@ namespace VALBEZA.Framework.Tools.WebServices
                 #region Jagged array (int[][], decimal[][])
                 else // (int[][], decimal[][])
                 {
-                    Type _2DimensionType = elementType.GetElementType();
+                    Type innerElementType = elementType.GetElementType();
 
-                    if (_2DimensionType.IsValueType || _2DimensionType == typeof(string))
+                    if (innerElementType.IsValueType || innerElementType == typeof(string))
                     {
                         // One column for each position of the longest inner array
 
-                        int maxOFMinSizes = (value as object[])
+                        int maxInnerLength = (value as object[])
                             .Select(o => (o as Array).GetLength(0))
                             .DefaultIfEmpty()
                             .Max();
@@ -238,18 +234,16 @@ namespace VALBEZA.Framework.Tools.WebServices
                         // Creates columns Value1 to ValueN, where N is the longest inner length.
                         // Inner lengths 2 and 3 give Value1 to Value3, and the shorter row leaves
                         // Value3 empty.
-                        for (int i = 1; i < maxOFMinSizes + 1; i++)
-                            dtAllCols.Columns.Add("Value" + i, _2DimensionType);
+                        for (int i = 1; i < maxInnerLength + 1; i++)
+                            dtAllCols.Columns.Add("Value" + i, innerElementType);
 
-                        foreach (object currElement_IneElement in arrResultItems)
+                        foreach (object currElement in arrResultItems)
                         {
                             List<object> rowArray = new List<object>();
 
-                            object currElement = currElement_IneElement;
+                            Array innerArray = currElement as Array;
 
-                            Array cr = currElement as Array;
-
-                            foreach (object item in cr)
+                            foreach (object item in innerArray)
                             {
                                 rowArray.Add(item);
                             }

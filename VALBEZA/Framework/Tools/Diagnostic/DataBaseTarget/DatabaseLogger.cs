@@ -153,9 +153,7 @@ namespace VALBEZA.Framework.Tools.Diagnostic.DataBaseTarget
             if (exception.InnerException != null)
                 innerExceptionMessage = exception.InnerException.Message;
             cmdSelect.Parameters.Add(new SqlParameter("@InnerExceptionMessage", innerExceptionMessage));
-            string iden = cmdSelect.ExecuteScalar().ToString();
-
-            return iden;
+            return cmdSelect.ExecuteScalar().ToString();
            }
         }
 
@@ -185,13 +183,13 @@ namespace VALBEZA.Framework.Tools.Diagnostic.DataBaseTarget
             // 3-character value "Old" is removed and databaseName is inserted in its place. A ';'
             // must follow the value, and there must be no spaces around '='.
             int initCatalog = connectionString.ToLower().IndexOf("initial catalog=", StringComparison.Ordinal) + 16;
-            int lenght = connectionString.ToLower().IndexOf(";", initCatalog, StringComparison.Ordinal) - initCatalog;
-            connectionString = connectionString.Remove(initCatalog, lenght);
+            int length = connectionString.ToLower().IndexOf(";", initCatalog, StringComparison.Ordinal) - initCatalog;
+            connectionString = connectionString.Remove(initCatalog, length);
             connectionString = connectionString.Insert(initCatalog, databaseName);
             return connectionString;
         }
 
-        private static void ExecuteNonQuery(string strCommoan, string connectionString = "")
+        private static void ExecuteNonQuery(string command, string connectionString = "")
         {
             // An empty connectionString falls back to _connection, so InitAndCheckTable must have
             // run first.
@@ -200,7 +198,7 @@ namespace VALBEZA.Framework.Tools.Diagnostic.DataBaseTarget
                                            : new SqlConnection(connectionString);
             try
             {
-                using (var com = new SqlCommand(strCommoan, connection))
+                using (var com = new SqlCommand(command, connection))
                 {
                     connection.Open();
                     com.ExecuteNonQuery();
@@ -212,13 +210,13 @@ namespace VALBEZA.Framework.Tools.Diagnostic.DataBaseTarget
             }
         }
 
-        private static string ExecuteScalar(string strCommoan, string connectionString = "")
+        private static string ExecuteScalar(string command, string connectionString = "")
         {
             string value;
             SqlConnection connection = string.IsNullOrEmpty(connectionString) ? new SqlConnection(_connection.ConnectionString) : new SqlConnection(connectionString);
             try
             {
-                using (var com = new SqlCommand(strCommoan, connection))
+                using (var com = new SqlCommand(command, connection))
                 {
                     connection.Open();
                     // The command must return a value; a null result throws here.
