@@ -35,8 +35,7 @@ namespace VALBEZA.ERP.SmsSender.Service
 
                 if (autorunJobStr == "0")
                 {
-                    SmsSender ss = new SmsSender(serviceName);
-                    ss.Start();
+                    new SmsSender(serviceName).Start();
                 }
                 else
                 {
@@ -47,8 +46,7 @@ namespace VALBEZA.ERP.SmsSender.Service
                         try
                         {
                             // A fresh sender is built for each run.
-                            SmsSender ss = new SmsSender(serviceName);
-                            ss.Start();
+                            new SmsSender(serviceName).Start();
                         }
                         catch (Exception ex)
                         {

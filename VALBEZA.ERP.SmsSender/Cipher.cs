@@ -84,9 +84,7 @@ namespace VALBEZA.ERP.SmsSender
             {
                 byte[] toEncodeAsBytes
       = System.Text.Encoding.Unicode.GetBytes(toEncode);
-                string returnValue
-                      = Convert.ToBase64String(toEncodeAsBytes);
-                return returnValue;
+                return Convert.ToBase64String(toEncodeAsBytes);
             }
             catch (Exception ex)
             { return null; }
@@ -99,9 +97,7 @@ namespace VALBEZA.ERP.SmsSender
             {
                 byte[] toDecodeAsBytes
               = Convert.FromBase64String(toDecode);
-                string returnValue =
-                   System.Text.Encoding.Unicode.GetString(toDecodeAsBytes);
-                return returnValue;
+                return System.Text.Encoding.Unicode.GetString(toDecodeAsBytes);
             }
             catch (Exception ex)
             {

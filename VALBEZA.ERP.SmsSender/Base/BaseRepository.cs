@@ -56,11 +56,11 @@ namespace VALBEZA.ERP.SmsSender.Base
                 // the database name. For example, "Data Source=srv;Initial Catalog=Erp;..." yields
                 // "Erp". A string whose second segment has no '=' throws IndexOutOfRangeException
                 // here.
-                var stt = CurrentConnection.Split(';')[1].Split('=')[1];
+                var databaseName = CurrentConnection.Split(';')[1].Split('=')[1];
                 // The attachments database is the main database name plus "_Attachments", so "Erp"
                 // becomes "Erp_Attachments". Replace changes every occurrence of that text in the
                 // string, not only the catalog value.
-                CurrentConnectionAttachment = CurrentConnection.Replace(stt, stt + "_Attachments");
+                CurrentConnectionAttachment = CurrentConnection.Replace(databaseName, databaseName + "_Attachments");
                 // The EF model gets its own connection string through the same key, so it does not
                 // get the zero connect timeout added above.
                 SmsModelBase = new SmsModel(ConnectionManager.GetDefaultConnection("<security-password>", "Model.SmsSenderModel"));
@@ -82,8 +82,8 @@ namespace VALBEZA.ERP.SmsSender.Base
             try
             {
                 com.Connection.Open();
-                object insetID = com.ExecuteScalar();
-                return Convert.ToString(insetID);
+                object value = com.ExecuteScalar();
+                return Convert.ToString(value);
             }
             catch (SqlException ex)
             {
@@ -118,8 +118,8 @@ namespace VALBEZA.ERP.SmsSender.Base
                     com.Parameters.Add(new SqlParameter(item.ParameterName, item.Value));
                 }
                 com.Connection.Open();
-                object insetID = com.ExecuteScalar();
-                return Convert.ToString(insetID);
+                object value = com.ExecuteScalar();
+                return Convert.ToString(value);
             }
             catch (SqlException ex)
             {
@@ -833,9 +833,9 @@ namespace VALBEZA.ERP.SmsSender.Base
         /// VarChar. "variant" maps to SqlDbType.Variant. Names with a length, such as
         /// "varchar(50)", are not recognised and also fall back to VarChar.
         /// </summary>
-        public SqlDbType GetSqlType(string p)
+        public SqlDbType GetSqlType(string typeName)
         {
-            switch (p.ToLower())
+            switch (typeName.ToLower())
             {
                 case "bigint":
                     return SqlDbType.BigInt;
@@ -976,8 +976,7 @@ namespace VALBEZA.ERP.SmsSender.Base
             {
                 string cmd = @"select TableID from Generator.ModuleTables MT inner join Generator.Modules M on MT.ModuleID=M.ModuleID
                                     where M.SchemaName+'.'+MT.TableName={0} ";
-                int newID = SmsModelBase.ExecuteStoreQuery<int>(cmd, key).FirstOrDefault();
-                return newID;
+                return SmsModelBase.ExecuteStoreQuery<int>(cmd, key).FirstOrDefault();
             }
             catch (Exception ex)
             {
@@ -1014,8 +1013,7 @@ namespace VALBEZA.ERP.SmsSender.Base
 	                                        select Convert(int,@PrevStr+@SettValue) as retVal  ";
                 // The {0} placeholder is sent as a parameter by ExecuteStoreQuery, not pasted into
                 // the SQL text.
-                int newID = SmsModelBase.ExecuteStoreQuery<int>(cmd, key).FirstOrDefault();
-                return newID;
+                return SmsModelBase.ExecuteStoreQuery<int>(cmd, key).FirstOrDefault();
             }
             catch (Exception ex)
             {
