@@ -27,7 +27,7 @@ namespace VALBEZA.Framework.Tools.Transform
         /// <param name="selectedColumns"> select columns name to export(if is null , export all of columns) /// keyvalue( first is columnDataTablesource /// second is new column or string)</param>
         /// <param name="includeHeader">is export header</param>
         /// <param name="tableStyle">table design</param>
-        /// <param name="direction">geteshat North Export</param>
+        /// <param name="direction">direction of the sheet</param>
         public static void Export(DataTable dt, Dictionary<string, string> selectedColumns, bool includeHeader, TableStyle tableStyle = TableStyle.TableStyleLight13, WorksheetDirection direction = WorksheetDirection.RightToLeft)
         {
             // Empty input returns before Excel is started.
@@ -97,7 +97,7 @@ namespace VALBEZA.Framework.Tools.Transform
         /// <param name="dg">DataGridview which exports all data</param>
         /// <param name="includeHeader">is export header</param>
         /// <param name="tableStyle">table design</param>
-        /// <param name="direction">geteshat North Export</param>
+        /// <param name="direction">direction of the sheet</param>
         public static void Export(DataGridView dg, bool includeHeader, TableStyle tableStyle = TableStyle.TableStyleLight13, WorksheetDirection direction = WorksheetDirection.RightToLeft)
         {
             if (dg == null || dg.Rows.Count == 0)
@@ -140,7 +140,7 @@ namespace VALBEZA.Framework.Tools.Transform
         /// <param name="selectedColumns"> select columns name to export(if is null , export all of columns) /// keyvalue( first is propertyname /// second is new column or string)</param>
         /// <param name="includeHeader">is export header</param>
         /// <param name="tableStyle">table design</param>
-        /// <param name="direction">geteshat North Export</param>
+        /// <param name="direction">direction of the sheet</param>
         public static void Export<T>(List<T> list, Dictionary<string, string> selectedColumns, bool includeHeader, TableStyle tableStyle = TableStyle.TableStyleLight13, WorksheetDirection direction = WorksheetDirection.RightToLeft)
         {
             if (list == null || list.Count == 0)
@@ -260,9 +260,7 @@ namespace VALBEZA.Framework.Tools.Transform
             }
             excelrange = excelrange + columnListChar.Substring((columnsCount - 1) % LengthColumn,
                                                                1);
-            string rangeMeasure = string.Format("A1:{0}{1}", excelrange, rowsCount + 1);
-
-            return rangeMeasure;
+            return string.Format("A1:{0}{1}", excelrange, rowsCount + 1);
         }
         private static Application GetWorkbooks(out Workbook workbook, out Worksheet worksheet, out CultureInfo currentCi, out Workbooks workbooks)
         {
